@@ -1,0 +1,95 @@
+using PicocCLR;
+using System.Diagnostics;
+using System.IO.Pipes;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+
+
+namespace ElvaVia
+{
+    class Picoc
+    {
+       
+        /// <summary>
+        /// Runs the program on its own thread so the UI stays responsive. Output is shown only
+        /// after the process exits, not as it is produced.
+        /// </summary>
+        public static void RunExternalExe(string exePath, string parameters)
+        {
+            Thread exeThread = new Thread(() =>
+            {
+                ProcessStartInfo startInfo = new ProcessStartInfo
+                {
+                    FileName = exePath, 
+                    Arguments = parameters,
+                    UseShellExecute = false,
+                    RedirectStandardOutput = true,
+                    RedirectStandardError = true,
+                    CreateNoWindow = true
+                };
+
+                Process process = new Process
+                {
+                    StartInfo = startInfo
+                };
+
+                process.Start();
+                string output = process.StandardOutput.ReadToEnd();
+                string error = process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                Form1 form = Application.OpenForms["Form1"] as Form1;
+                if (form != null)
+                {
+                    form.Invoke(new MethodInvoker(() => {
+                        form.RichTextBox1.Text += output;
+                    }));
+                }
+                // The error box is shown on the UI thread through the form. With no form open,
+                // errors are dropped.
+                if (!string.IsNullOrEmpty(error))
+                {
+                    form?.Invoke(new MethodInvoker(() =>
+                    {
+                        MessageBox.Show("Hata: " + error);
+                    }));
+                   
+                }
+            });
+            exeThread.Start();
+        }
+
+        /// <summary>
+        /// Every RunPicoc call shares this one interpreter instance.
+        /// </summary>
+        private static PicocRuntime instance = new PicocRuntime();
+
+        public static unsafe void RunPicoc(string file, string file2)
+        {
+
+            // Only one leading space is removed.
+            if (!string.IsNullOrEmpty(file) && file[0] == ' ')
+            {
+                file = file.Substring(1);
+            }
+            string inputString = file;
+            byte[] fileBytes = Encoding.UTF8.GetBytes(inputString);
+
+            string inputString2 = file2;
+            // file2 must not be null, since Encoding.GetBytes throws on null.
+            byte[] file2Bytes = Encoding.UTF8.GetBytes(inputString2);
+
+            // fixed pins both arrays so the pointers stay valid during the native call. The
+            // pointers must not be kept after it returns.
+            fixed (byte* file1Ptr = fileBytes)
+            fixed (byte* file2Ptr = file2Bytes)
+            {
+                sbyte* convertedFile = (sbyte*)file1Ptr;
+                sbyte* convertedFile2 = (sbyte*)file2Ptr;
+                int returnvalue = instance.CallPicocRun(convertedFile, convertedFile2);
+            }
+        }
+
+    }
+}

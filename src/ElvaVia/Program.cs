@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using System.Threading.Tasks;
+using System.Net.Sockets;
+using PicocCLR;
+using System.Windows.Forms.DataVisualization.Charting;
+using System.IO.Ports;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace ElvaVia
+{
+    internal static class Program
+    {
+
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new Form1());
+        }
+    }
+
+    public class SerialPortManager
+    {
+        public SerialPort _serialPort;
+        public bool serialPortCreated = false;
+        private bool _continueReceiving;
+        private Action<string> _dataReceivedCallback;
+
+        public SerialPortManager(string portName, int baudRate, Action<string> dataReceivedCallback)
+        {
+            _serialPort = new SerialPort(portName, baudRate);
+            _dataReceivedCallback = dataReceivedCallback;
+            serialPortCreated = true;
+        }
+
+        public void Open()
+        {
+            if (!_serialPort.IsOpen)
+            {
+                _serialPort.Open();
+                _continueReceiving = true;
+                StartReceivingData();
+            }
+        }
+
+        public void Close()
+        {
+            _continueReceiving = false;
+
+            if (_serialPort.IsOpen)
+                _serialPort.Close();
+        }
+
+        public void SendData(string data)
+        {
+            if (_serialPort.IsOpen)
+                _serialPort.Write(data);
+        }
+
+        public void SendDataBytes(byte[] data)
+        {
+            if (_serialPort.IsOpen)
+            {
+                try
+                {
+                    _serialPort.Write(data, 0, data.Length);
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine("Hata: " + ex.Message);
+                }
+            }
+            else
+            {
+                Console.WriteLine("Seri port açık değil. Veri gönderilemiyor.");
+            }
+        }
+
+        public int Wait4Data()
+        {
+            int cevapLenght;
+            int timeout = 500; // Maksimum bekleme süresi (ms)
+            int waitInterval = 10; // Kontrol aralığı (ms)
+            SC.ReceivedByteLenght = 0;
+            while (SC.ReceivedByteLenght == 0 && timeout > 0)
+            {
+                Task.Delay(waitInterval).Wait();
+                timeout -= waitInterval;
+            }
+
+            cevapLenght = SC.ReceivedByteLenght;
+            return cevapLenght;
+        }
+
+        private async void StartReceivingData()
+        {
+            await Task.Run(() =>
+            {
+                while (_continueReceiving)
+                {
+                    try
+                    {
+                        if (_serialPort.IsOpen)
+                        {
+                            string gelenHex = "";
+                            int lenght = 0;
+                            List<byte> allData = new List<byte>();
+                            while (_serialPort.BytesToRead > 0)
+                            {
+                                byte[] data = new byte[_serialPort.BytesToRead];
+                                lenght = lenght + _serialPort.Read(data, 0, data.Length);
+                                allData.AddRange(data.Take(lenght));
+                                gelenHex = BitConverter.ToString(allData.ToArray()).Replace("-", "");
+                                Task.Delay(50).Wait();
+                            }
+
+                            if (!string.IsNullOrEmpty(gelenHex))
+                            {
+                                _dataReceivedCallback?.Invoke(gelenHex);
+                                SC.ReceivedByteLenght = lenght;                                
+                                SC.ReceivedByteData = allData;
+                            }
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine("Error: " + ex.Message);
+                    }
+                }
+            });
+        }
+    }
+}

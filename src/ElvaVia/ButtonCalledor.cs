@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using PicocCLR;
+using SC = ElvaVia.SharedState;
     
 namespace ElvaVia
 {

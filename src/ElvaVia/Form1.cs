@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Newtonsoft.Json;
 using Timer = System.Windows.Forms.Timer;
+using SC = ElvaVia.SharedState;
 
 namespace ElvaVia
 {
@@ -35,7 +36,8 @@ namespace ElvaVia
         {
             InitializeComponent();
             
-            SC.ProjectDirectory = @"C:\Users\Public\calledor\simulator\";
+            if (SC.ProjectDirectory == null)
+                SC.ProjectDirectory = @"C:\Users\Public\calledor\simulator\";
             
 
         }

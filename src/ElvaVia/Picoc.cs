@@ -74,11 +74,11 @@ namespace ElvaVia
                 file = file.Substring(1);
             }
             string inputString = file;
-            byte[] fileBytes = Encoding.UTF8.GetBytes(inputString);
+            byte[] fileBytes = Encoding.UTF8.GetBytes(inputString + "\0");
 
             string inputString2 = file2;
-            // file2 must not be null, since Encoding.GetBytes throws on null.
-            byte[] file2Bytes = Encoding.UTF8.GetBytes(inputString2);
+            // Both arrays end with a zero byte, because the runtime reads them as C strings.
+            byte[] file2Bytes = Encoding.UTF8.GetBytes(inputString2 + "\0");
 
             // fixed pins both arrays so the pointers stay valid during the native call. The
             // pointers must not be kept after it returns.

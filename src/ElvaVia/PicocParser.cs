@@ -12,6 +12,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 using System.Text.RegularExpressions;
 using System.Resources;
 using System.IO.Ports;
+using SC = ElvaVia.SharedState;
 
 namespace ElvaVia
 {

@@ -9,6 +9,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 using System.IO.Ports;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using SC = ElvaVia.SharedState;
 
 namespace ElvaVia
 {
@@ -16,8 +17,11 @@ namespace ElvaVia
     {
 
         [STAThread]
-        static void Main()
+        static void Main(string[] args)
         {
+            // The project folder (ending with a separator) may be given as the first argument.
+            if (args.Length > 0)
+                SC.ProjectDirectory = args[0];
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new Form1());

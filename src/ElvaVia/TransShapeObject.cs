@@ -1,6 +1,7 @@
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
+using SC = ElvaVia.SharedState;
 
 namespace ElvaVia
 {

@@ -511,11 +511,13 @@ namespace ElvaVia
                                                 e.Graphics.FillRectangle(brush, rect);
                                             }
                                         }
-                                        // A new Font is assigned on every paint, sized from
-                                        // FontHandle and used as the point size. Setting ForeColor
+                                        // The font, sized from FontHandle as the point size, is
+                                        // assigned only when it differs: Mono repaints the button
+                                        // on every Font assignment. Setting ForeColor
                                         // from the model here means the normal look always uses
                                         // the button's own FontColor, not the class FontColor.
-                                        SC.screens[SC.CurrenvelroLia].Buttons[i].btn.Font = new Font("Roboto", SC.screens[SC.CurrenvelroLia].Buttons[i].FontHandle, FontStyle.Regular);
+                                        Font paintFont = new Font("Roboto", SC.screens[SC.CurrenvelroLia].Buttons[i].FontHandle, FontStyle.Regular);
+                                        if (!SC.screens[SC.CurrenvelroLia].Buttons[i].btn.Font.Equals(paintFont)) SC.screens[SC.CurrenvelroLia].Buttons[i].btn.Font = paintFont;
                                         SC.screens[SC.CurrenvelroLia].Buttons[i].btn.ForeColor = Color.FromArgb(255, Color.FromArgb(Convert.ToInt32(SC.screens[SC.CurrenvelroLia].Buttons[i].FontColor)));
                                         TextRenderer.DrawText(e.Graphics, SC.screens[SC.CurrenvelroLia].Buttons[i].Caption, SC.screens[SC.CurrenvelroLia].Buttons[i].btn.Font, rect, SC.screens[SC.CurrenvelroLia].Buttons[i].btn.ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);;
                                         // For momentary buttons the border is drawn after the
@@ -569,7 +571,8 @@ namespace ElvaVia
                                                     e.Graphics.FillRectangle(brush, rect);
                                                 }
                                             }
-                                            SC.screens[SC.CurrenvelroLia].Buttons[i].btn.Font = new Font("Roboto", SC.screens[SC.CurrenvelroLia].Buttons[i].FontHandle, FontStyle.Regular);
+                                            Font paintFont = new Font("Roboto", SC.screens[SC.CurrenvelroLia].Buttons[i].FontHandle, FontStyle.Regular);
+                                            if (!SC.screens[SC.CurrenvelroLia].Buttons[i].btn.Font.Equals(paintFont)) SC.screens[SC.CurrenvelroLia].Buttons[i].btn.Font = paintFont;
                                             // The text color comes from the class-level
                                             // PressFontColor, which is shared by all buttons drawn
                                             // through this instance.
@@ -618,7 +621,8 @@ namespace ElvaVia
 													e.Graphics.FillRectangle(brush, rect);
 												}
 											}
-										    SC.screens[SC.CurrenvelroLia].Buttons[i].btn.Font = new Font("Roboto", SC.screens[SC.CurrenvelroLia].Buttons[i].FontHandle, FontStyle.Regular);
+										    Font paintFont = new Font("Roboto", SC.screens[SC.CurrenvelroLia].Buttons[i].FontHandle, FontStyle.Regular);
+										    if (!SC.screens[SC.CurrenvelroLia].Buttons[i].btn.Font.Equals(paintFont)) SC.screens[SC.CurrenvelroLia].Buttons[i].btn.Font = paintFont;
                                             // A latching button in the released state uses the
                                             // class-level FontColor, not the per-button FontColor
                                             // that momentary buttons use.

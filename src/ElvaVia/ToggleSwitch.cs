@@ -81,7 +81,7 @@ namespace ElvaVia
                     // The script runs only for an active toggle whose file exists and is not
                     // empty; the model State flips either way.
                     if (SC.screens[SC.CurrenvelroLia].Toggles[i].Active == 1 && File.Exists(onPressFileName) && info.Length > 0)
-                        Picoc.RunPicoc(" " + onPressFileName, SC.screens[SC.CurrenvelroLia].Functions);
+                        Picoc.RunPicoc(" " + onPressFileName, SC.ProjectDirectory + Path.GetFileName(SC.screens[SC.CurrenvelroLia].Functions));
 
                     // The model State flips apart from isOn, and the background and caption offset
                     // follow State while the knob and caption text follow isOn.

@@ -1,0 +1,2 @@
+LabelSets("LabelBox2", "Released");
+printf("Button1 up\n");

@@ -1,0 +1,1 @@
+LabelSets("LabelBox2", KeypadAlpha("Name"));

@@ -1,0 +1,1 @@
+printf("Button2 off\n");

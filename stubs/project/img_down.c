@@ -1,0 +1,1 @@
+ProgressBarSeti("Progress1", 80);

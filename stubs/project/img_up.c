@@ -1,0 +1,1 @@
+printf("Image up\n");

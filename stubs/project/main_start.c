@@ -1,0 +1,1 @@
+printf("Main OnStart, title %s\n", VarGet("Title"));

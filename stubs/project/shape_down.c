@@ -1,0 +1,1 @@
+LabelSets("Label1", "Shape");

@@ -1,0 +1,1 @@
+printf("Shape up\n");

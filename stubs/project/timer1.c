@@ -1,0 +1,3 @@
+int n = value_of(VarGet("Counter")) + 1;
+VarSeti("Counter", n);
+GaugeSet("Gauge1", "VALUE", VarGet("Counter") + 2);

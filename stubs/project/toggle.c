@@ -1,0 +1,1 @@
+printf("Toggle %s\n", ToggleGet("Toggle1", "STATE", ""));

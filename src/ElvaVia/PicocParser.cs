@@ -82,7 +82,7 @@ namespace ElvaVia
                         {
                             case "ChangeScreenSet":
                             case "CsS":
-                                commandToSent = operandArray[0] + ",,," + operation + ",,";
+                                commandToSent = operandArray[0] + ",,,ChangeScreenSet,,";
                                 break;
                             case "AudioVolumeSet":
                                 commandToSent = operandArray[0] + ",,," + operation + ",,";
@@ -2825,8 +2825,8 @@ namespace ElvaVia
                             else if ("ListViewGetXY" == splitData[3])
                             {
 
-                                // The cell position is read from fields 1 and 4.
-                                return SC.screens[ii].ListView[jj].Obj.GetCellValue(Convert.ToInt32(splitData[1]), Convert.ToInt32(splitData[4]));
+                                // The cell position is read from fields 1 and 2, as for ListViewSetXY.
+                                return SC.screens[ii].ListView[jj].Obj.GetCellValue(Convert.ToInt32(splitData[1]), Convert.ToInt32(splitData[2]));
                             }
                             else if ("ListViewDeleteX" == splitData[3])
                             {

@@ -18,7 +18,7 @@ namespace PicocCLR
         {
             string script = Path.GetFullPath(ReadText(file));
             string functions = ReadText(functionsFile);
-            string header = Path.Combine(Path.GetDirectoryName(typeof(PicocRuntime).Assembly.Location), "picoc_api.h");
+            string header = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "picoc_api.h");
 
             StringBuilder unit = new StringBuilder();
             unit.AppendLine("#include \"" + header + "\"");

@@ -1,0 +1,92 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using ElvaVia;
+using Xunit;
+
+namespace ElvaVia.Tests
+{
+    /// <summary>The project's C scripts, run by the tcc stand-in of PicocCLR.</summary>
+    [Collection("Simulator")]
+    public class ScriptTests
+    {
+        readonly SimulatorFixture sim;
+        public ScriptTests(SimulatorFixture sim) { this.sim = sim; sim.Show("Main"); }
+
+        static MouseEventArgs Left => new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+
+        int Counter() => int.Parse(sim.Parse("Counter,null,,VarGet,,").Split(',')[1]);
+
+        [Fact]
+        public void OnStartPrintfReachesSimulatorReturn()
+        {
+            var simulatorReturn = sim.Control<RichTextBox>("richTextBox2");
+            SimulatorFixture.WaitFor(() => sim.OnUi(() => simulatorReturn.Text).Contains("Main OnStart, title 0,Main"));
+        }
+
+        [Fact]
+        public void ButtonPressAndReleaseRunOnDownAndOnUpWithTheFunctionsFile()
+        {
+            var button = sim.Current.Buttons[0];
+            sim.OnUi(() => button.Obj.DynamicButton_MouseDown(button.btn, Left));
+            // b1down.c sums square(1..4) from functions.c and shows it with LabelSeti.
+            SimulatorFixture.WaitFor(() => sim.OnUi(() => sim.Current.Labels[0].obj.Text) == "30");
+            sim.OnUi(() => button.Obj.DynamicButton_MouseUp(button.btn, Left));
+            SimulatorFixture.WaitFor(() => sim.OnUi(() => sim.Current.LabelBox[1].obj.Text) == "Released");
+        }
+
+        [Fact]
+        public void LocalTimerRunsItsScriptUntilTimerSetStopsIt()
+        {
+            int start = Counter();
+            SimulatorFixture.WaitFor(() => Counter() >= start + 2);
+            sim.Parse("Timer1,ENABLE,FALSE,TimerSet,,");
+            Thread.Sleep(700);
+            int stopped = Counter();
+            Thread.Sleep(900);
+            Assert.Equal(stopped, Counter());
+            sim.Parse("Timer1,ENABLE,1,TimerSet,,");
+            SimulatorFixture.WaitFor(() => Counter() > stopped);
+        }
+
+        [Fact]
+        public void CommandServerAnswersAClientConnection()
+        {
+            SimulatorFixture.Send("Button1,TEXT,Hey,ButtonSet,,");
+            Assert.Equal("Hey", SimulatorFixture.Send("Button1,TEXT,,ButtonGet,,"));
+        }
+
+        [Fact]
+        public void ActiveAlphaNumericLabelOpensTheKeypadAndShowsTheEnteredText()
+        {
+            var label = sim.Current.Labels[1];
+            sim.Form.BeginInvoke(new Action(() => new LabelObject().label_Click(label.obj, EventArgs.Empty)));
+            TypeOnKeypad("Clear", "H", "I", "Enter");
+            SimulatorFixture.WaitFor(() => sim.OnUi(() => label.obj.Text) == "HI");
+            Assert.Equal("HI", label.Caption);
+        }
+
+        [Fact]
+        public void LatchingButtonShowsPressCaptionAndItsScriptReadsTheKeypad()
+        {
+            var button = sim.Current.Buttons[1];
+            sim.OnUi(() => button.Obj.DynamicButton_MouseDown(button.btn, Left));
+            Assert.Equal("On", sim.OnUi(() => button.btn.Text));
+            // b2down.c: LabelSets("LabelBox2", KeypadAlpha("Name"));
+            TypeOnKeypad("Clear", "O", "K", "Enter");
+            SimulatorFixture.WaitFor(() => sim.OnUi(() => sim.Current.LabelBox[1].obj.Text) == "OK");
+            sim.OnUi(() => button.Obj.DynamicButton_MouseDown(button.btn, Left));
+            Assert.Equal("Off", sim.OnUi(() => button.btn.Text));
+        }
+
+        void TypeOnKeypad(params string[] keys)
+        {
+            Form keypad = null;
+            SimulatorFixture.WaitFor(() => (keypad = sim.OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is KeypadForm || f is NumericKeypadForm))) != null);
+            foreach (string key in keys)
+                keypad.Invoke(new Action(() => keypad.Controls.OfType<Button>().First(b => b.Text == key).PerformClick()));
+            SimulatorFixture.WaitFor(() => sim.OnUi(() => !Application.OpenForms.Cast<Form>().Contains(keypad)));
+        }
+    }
+}

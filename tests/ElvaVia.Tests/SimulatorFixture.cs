@@ -1,0 +1,106 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using ElvaVia;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ElvaVia.Tests
+{
+    /// <summary>
+    /// Runs the simulator as the program does: Form1 on its own UI thread, loading stubs/project
+    /// through its Load event, with both servers on their ports. All tests share it.
+    /// </summary>
+    public class SimulatorFixture : IDisposable
+    {
+        public Form1 Form { get; private set; }
+        public string FirstShownScreen { get; private set; }
+        readonly Thread ui;
+
+        public SimulatorFixture()
+        {
+            SharedState.ProjectDirectory = ProjectFolder();
+            var shown = new ManualResetEventSlim();
+            ui = new Thread(() =>
+            {
+                Form = new Form1();
+                Form.Shown += (s, e) =>
+                {
+                    FirstShownScreen = SharedState.screens.First(x => x != null && x.workSpace.Visible).Name;
+                    shown.Set();
+                };
+                Application.Run(Form);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(shown.Wait(60000), "the simulator window did not open");
+            WaitFor(() => Current.Name == "Main", 10000);
+        }
+
+        public static string ProjectFolder()
+        {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(dir.FullName, "stubs", "project")))
+                dir = dir.Parent;
+            return Path.Combine(dir.FullName, "stubs", "project") + Path.DirectorySeparatorChar;
+        }
+
+        public velrolia.VelroLia Current => SharedState.screens[SharedState.CurrenvelroLia];
+
+        public velrolia.VelroLia Screen(string name) => SharedState.screens.First(s => s != null && s.Name == name);
+
+        public T Control<T>(string name) where T : Control => (T)Form.Controls.Find(name, true)[0];
+
+        public T OnUi<T>(Func<T> work) => (T)Form.Invoke(work);
+
+        public void OnUi(Action work) => Form.Invoke(work);
+
+        /// <summary>Runs a command through PicocParse on the UI thread, as the typed commands do.</summary>
+        public string Parse(string command) => OnUi(() => PicocParser.PicocParse(command));
+
+        /// <summary>Shows a screen the way a script does, and waits for the switch.</summary>
+        public void Show(string screen)
+        {
+            Parse(screen + ",,,ChangeScreenSet,,");
+            WaitFor(() => Current.Name == screen && Current.workSpace.Visible, 5000);
+        }
+
+        /// <summary>One client connection to the command server, as a script's call makes.</summary>
+        public static string Send(string command)
+        {
+            using (var client = new TcpClient("127.0.0.1", 8888))
+            {
+                var stream = client.GetStream();
+                byte[] bytes = Encoding.ASCII.GetBytes(command);
+                stream.Write(bytes, 0, bytes.Length);
+                client.Client.Shutdown(SocketShutdown.Send);
+                return new StreamReader(stream, Encoding.ASCII).ReadToEnd();
+            }
+        }
+
+        public static void WaitFor(Func<bool> condition, int milliseconds = 8000)
+        {
+            var until = DateTime.Now.AddMilliseconds(milliseconds);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < until, "timed out waiting");
+                Thread.Sleep(50);
+            }
+        }
+
+        public void Dispose()
+        {
+            OnUi(() => Form.Close());
+            ui.Join(5000);
+        }
+    }
+
+    [CollectionDefinition("Simulator")]
+    public class SimulatorCollection : ICollectionFixture<SimulatorFixture> { }
+}

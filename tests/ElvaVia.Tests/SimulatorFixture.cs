@@ -64,9 +64,14 @@ namespace ElvaVia.Tests
         /// <summary>Runs a command through PicocParse on the UI thread, as the typed commands do.</summary>
         public string Parse(string command) => OnUi(() => PicocParser.PicocParse(command));
 
-        /// <summary>Shows a screen the way a script does, and waits for the switch.</summary>
+        /// <summary>
+        /// Shows a screen the way a script does and waits for the switch. The screen is left first
+        /// when it is already shown, so it always comes back with its file values.
+        /// </summary>
         public void Show(string screen)
         {
+            if (Current.Name == screen)
+                Show(screen == "Main" ? "Second" : "Main");
             Parse(screen + ",,,ChangeScreenSet,,");
             WaitFor(() => Current.Name == screen && Current.workSpace.Visible, 5000);
         }

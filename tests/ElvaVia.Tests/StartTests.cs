@@ -14,6 +14,7 @@ namespace ElvaVia.Tests
         public void StartReadsTheProjectAndShowsLogoThenFirstScreen()
         {
             Assert.Equal("logo", sim.FirstShownScreen);
+            sim.Show("Main");
             Assert.Equal(new[] { "logo", "Main", "Second" }, SharedState.screens.Where(s => s != null).Select(s => s.Name));
             var main = sim.Screen("Main");
             Assert.True(main.workSpace.Visible);

@@ -2721,8 +2721,10 @@ namespace ElvaVia
             // applies the change on the UI thread.
             if (!(SC.CurrenvelroLia == SC.CurrenvelroLiaOld))
             {
-                SC.CurrenvelroLiaOld = SC.CurrenvelroLia;
+                // ChangeScreenSet stops the timers of CurrenvelroLiaOld, so it runs before the
+                // outgoing index is replaced.
                 ChangeScreenSet();
+                SC.CurrenvelroLiaOld = SC.CurrenvelroLia;
             }
 
         }

@@ -24,5 +24,46 @@ namespace ElvaVia.Tests
             Assert.Equal("G_Name", SharedState.GlobalPicocVariables[0].Name);
             Assert.Equal("GTimer1", SharedState.GlobalTimers[0].Name);
         }
+
+        [Fact]
+        public void DrawScreenMakesAControlForEveryWidgetFromTheFile()
+        {
+            sim.Show("Main");
+            var main = sim.Screen("Main");
+            sim.OnUi(() =>
+            {
+                // The first image's picture holds "back", so it is the panel's background.
+                Assert.Same(main.Images[0].obj.Image, main.workSpace.BackgroundImage);
+                // icon.raw is RGB565 0xF800: pure red.
+                var icon = (System.Drawing.Bitmap)main.Images[1].obj.Image;
+                Assert.Equal(System.Drawing.Color.FromArgb(255, 0, 0).ToArgb(), icon.GetPixel(3, 3).ToArgb());
+                Assert.Equal(new System.Drawing.Point(439, 9), main.Images[1].obj.Location);
+                Assert.Equal("Off", main.Buttons[1].btn.Text);
+                Assert.Equal(new System.Drawing.Size(100, 30), main.LabelBox[0].obj.Size);
+                Assert.Equal("42", main.LabelBox[0].obj.Text);
+                Assert.Equal(30, main.EveSliders[0].Obj.Value);
+                Assert.Equal(40, main.EveProgressBars[0].Obj.Value);
+                Assert.Equal(5, main.ListWheel[0].Obj.Items.Count);
+                Assert.Equal(25, main.EveGauges[0].Obj.Value);
+                Assert.Equal(2, main.ListView[0].Obj.dataGridView.Columns.Count);
+                Assert.Equal("Beta", main.ListView[0].Obj.GetCellValue(1, 1));
+                Assert.Equal(4, sim.Screen("Second").Graph[0].Obj.chart1.Series.Count);
+                Assert.Same(main.workSpace, main.Toggles[0].Obj.Parent);
+            });
+        }
+
+        [Fact]
+        public void GlobalTimerRunsItsScriptWhileEnabled()
+        {
+            int Count() => int.Parse(sim.Parse("G_Count,null,,VarGet,,").Split(',')[1]);
+            int start = Count();
+            SimulatorFixture.WaitFor(() => Count() > start, 5000);
+            sim.Parse("GTimer1,ENABLE,0,TimerSet,,");
+            System.Threading.Thread.Sleep(600);
+            int stopped = Count();
+            System.Threading.Thread.Sleep(1500);
+            Assert.Equal(stopped, Count());
+            sim.Parse("GTimer1,ENABLE,1,TimerSet,,");
+        }
     }
 }

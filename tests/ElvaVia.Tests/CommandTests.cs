@@ -66,6 +66,7 @@ namespace ElvaVia.Tests
             // Four operands: the fourth travels in field 4.
             Typed("ListViewSetXY(List1,0,1,Omega);");
             Assert.Equal("Omega", Typed("ListViewGetXY(List1,0,1,buf);"));
+            sim.RestoreList();
             // Only the last call's answer is returned; a call with no operands is no call.
             Assert.Equal("Alias", Typed("LabelGet(Label1,TEXT,x); ButtonGet(Button1,TEXT,x); Foo();"));
             // Two-operand calls with no layout build nothing.

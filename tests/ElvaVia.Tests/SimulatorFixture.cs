@@ -76,6 +76,14 @@ namespace ElvaVia.Tests
             WaitFor(() => Current.Name == screen && Current.workSpace.Visible, 5000);
         }
 
+        /// <summary>A screen change leaves list views as they are, so tests that edit List1 put its file rows back.</summary>
+        public void RestoreList()
+        {
+            Parse("List1,,,ListViewDeleteAllRows,,");
+            foreach (string row in File.ReadAllLines(ProjectFolder() + "table.txt"))
+                Parse("List1,INSERT," + row + ",ListViewSet,,");
+        }
+
         /// <summary>One client connection to the command server, as a script's call makes.</summary>
         public static string Send(string command)
         {

@@ -15,7 +15,9 @@ namespace ElvaVia.Tests
         public TouchTests(SimulatorFixture sim) { this.sim = sim; sim.Show("Main"); }
 
         /// <summary>Raises a control's event the way Windows Forms does, through its On… method.</summary>
-        void Raise(Control control, string method, EventArgs args) => sim.OnUi(() =>
+        void Raise(Control control, string method, EventArgs args) => Raise(sim, control, method, args);
+
+        public static void Raise(SimulatorFixture sim, Control control, string method, EventArgs args) => sim.OnUi(() =>
             control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args }));
 
         static MouseEventArgs At(int x, int y, int delta = 0) => new MouseEventArgs(MouseButtons.Left, 1, x, y, delta);

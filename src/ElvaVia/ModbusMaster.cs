@@ -53,9 +53,9 @@ namespace ElvaVia
             return receivedCRC == calculatedCRC;
         }
         /// <summary>
-        /// Returns null when there is no serial manager or no data arrives, and throws when the
-        /// port is closed. The reply is copied from the shared receive buffer for
-        /// ReceivedByteLenght bytes.
+        /// Returns null when there is no serial manager, no data arrives or the reply's CRC is
+        /// wrong, and throws when the port is closed. The reply is copied from the shared receive
+        /// buffer for ReceivedByteLenght bytes.
         /// </summary>
         private byte[] SendModbusRequest(byte[] request)
         {
@@ -81,6 +81,8 @@ namespace ElvaVia
            
             byte[] response = new byte[SharedState.ReceivedByteLenght];
             Array.Copy(SharedState.ReceivedByteData.ToArray(), response, SharedState.ReceivedByteLenght);
+            if (!ValidateResponse(response, response.Length))
+                return null;
             
             return response;
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
@@ -22,8 +23,15 @@ namespace ElvaVia.Tests
         public string FirstShownScreen { get; private set; }
         readonly Thread ui;
 
+        /// <summary>The board's end of the serial line that stubs/mcu/serial-line.sh makes.</summary>
+        public const string BoardEnd = "/tmp/elvavia-board";
+        readonly Process serialLine;
+
         public SimulatorFixture()
         {
+            // The line must exist before the form lists the COM ports.
+            serialLine = Process.Start(new ProcessStartInfo("bash", "\"" + ProjectFolder() + "../mcu/serial-line.sh\" " + BoardEnd) { UseShellExecute = false });
+            WaitFor(() => File.Exists("/dev/ttyUSB0") && File.Exists(BoardEnd), 5000);
             SharedState.ProjectDirectory = ProjectFolder();
             var shown = new ManualResetEventSlim();
             ui = new Thread(() =>
@@ -111,6 +119,7 @@ namespace ElvaVia.Tests
         {
             OnUi(() => Form.Close());
             ui.Join(5000);
+            serialLine.Kill();
         }
     }
 

@@ -84,6 +84,8 @@ namespace ElvaVia.Tests
         {
             Form keypad = null;
             SimulatorFixture.WaitFor(() => (keypad = sim.OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is KeypadForm || f is NumericKeypadForm))) != null);
+            // Its Load fills the text box, so typing starts once it is shown.
+            SimulatorFixture.WaitFor(() => (bool)keypad.Invoke(new Func<bool>(() => keypad.Visible)));
             foreach (string key in keys)
                 keypad.Invoke(new Action(() => keypad.Controls.OfType<Button>().First(b => b.Text == key).PerformClick()));
             SimulatorFixture.WaitFor(() => sim.OnUi(() => !Application.OpenForms.Cast<Form>().Contains(keypad)));

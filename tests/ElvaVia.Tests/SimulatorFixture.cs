@@ -105,12 +105,13 @@ namespace ElvaVia.Tests
             }
         }
 
-        public static void WaitFor(Func<bool> condition, int milliseconds = 8000)
+        public static void WaitFor(Func<bool> condition, int milliseconds = 8000,
+            [System.Runtime.CompilerServices.CallerFilePath] string file = "", [System.Runtime.CompilerServices.CallerLineNumber] int line = 0)
         {
             var until = DateTime.Now.AddMilliseconds(milliseconds);
             while (!condition())
             {
-                Assert.True(DateTime.Now < until, "timed out waiting");
+                Assert.True(DateTime.Now < until, $"timed out waiting at {Path.GetFileName(file)}:{line}");
                 Thread.Sleep(50);
             }
         }

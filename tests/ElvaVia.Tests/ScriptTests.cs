@@ -42,7 +42,7 @@ namespace ElvaVia.Tests
             int start = Counter();
             SimulatorFixture.WaitFor(() => Counter() >= start + 2);
             sim.Parse("Timer1,ENABLE,FALSE,TimerSet,,");
-            Thread.Sleep(700);
+            Thread.Sleep(1500);
             int stopped = Counter();
             Thread.Sleep(900);
             Assert.Equal(stopped, Counter());

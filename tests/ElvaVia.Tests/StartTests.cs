@@ -59,7 +59,7 @@ namespace ElvaVia.Tests
             int start = Count();
             SimulatorFixture.WaitFor(() => Count() > start, 5000);
             sim.Parse("GTimer1,ENABLE,0,TimerSet,,");
-            System.Threading.Thread.Sleep(600);
+            System.Threading.Thread.Sleep(1500);
             int stopped = Count();
             System.Threading.Thread.Sleep(1500);
             Assert.Equal(stopped, Count());

@@ -2984,11 +2984,12 @@ namespace ElvaVia
                     break;
                 }
             }
-            // Setting both indices before the call keeps timer1_ScreenChange_Tick from repeating
-            // the switch.
-            SC.CurrenvelroLiaOld = i;
+            // Both indices are equal once this tick ends, so timer1_ScreenChange_Tick does not
+            // repeat the switch. CurrenvelroLiaOld still names the logo screen during the call, so
+            // ChangeScreenSet stops the logo's timers.
             SC.CurrenvelroLia = i;
             ChangeScreenSet();
+            SC.CurrenvelroLiaOld = i;
             // Disabling the timer after the switch makes the logo screen lead to the first screen
             // exactly once.
             timerStartup.Enabled = false;

@@ -121,6 +121,9 @@ namespace ElvaVia.Tests
             OnUi(() => Form.Close());
             ui.Join(5000);
             serialLine.Kill();
+            // Closing the window stops both servers.
+            Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", 8888));
+            Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", 8891));
         }
     }
 

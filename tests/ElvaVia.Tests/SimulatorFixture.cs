@@ -69,6 +69,10 @@ namespace ElvaVia.Tests
 
         public void OnUi(Action work) => Form.Invoke(work);
 
+        /// <summary>Raises a control's event the way Windows Forms does, through its On… method.</summary>
+        public void Raise(Control control, string method, EventArgs args) => OnUi(() =>
+            control.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args }));
+
         /// <summary>Runs a command through PicocParse on the UI thread, as the typed commands do.</summary>
         public string Parse(string command) => OnUi(() => PicocParser.PicocParse(command));
 

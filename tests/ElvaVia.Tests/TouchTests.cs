@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ElvaVia;
 using Xunit;
@@ -14,23 +13,17 @@ namespace ElvaVia.Tests
         readonly SimulatorFixture sim;
         public TouchTests(SimulatorFixture sim) { this.sim = sim; sim.Show("Main"); }
 
-        /// <summary>Raises a control's event the way Windows Forms does, through its On… method.</summary>
-        void Raise(Control control, string method, EventArgs args) => Raise(sim, control, method, args);
-
-        public static void Raise(SimulatorFixture sim, Control control, string method, EventArgs args) => sim.OnUi(() =>
-            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args }));
-
         static MouseEventArgs At(int x, int y, int delta = 0) => new MouseEventArgs(MouseButtons.Left, 1, x, y, delta);
 
         [Fact]
         public void ImagePressAndShapeTouchAreaRunTheirScripts()
         {
             var icon = sim.Current.Images[1].obj;
-            Raise(icon, "OnMouseDown", At(2, 2));
+            sim.Raise(icon, "OnMouseDown", At(2, 2));
             SimulatorFixture.WaitFor(() => sim.OnUi(() => sim.Current.EveProgressBars[0].Obj.Value) == 80);
 
             // The shape lies over (400,60)-(459,99); a press on the empty panel there is its touch.
-            Raise(sim.Current.workSpace, "OnMouseDown", At(410, 70));
+            sim.Raise(sim.Current.workSpace, "OnMouseDown", At(410, 70));
             SimulatorFixture.WaitFor(() => sim.OnUi(() => sim.Current.Labels[0].obj.Text) == "Shape");
         }
 
@@ -39,7 +32,7 @@ namespace ElvaVia.Tests
         {
             var toggle = sim.Current.Toggles[0];
             int before = toggle.State;
-            Raise(toggle.Obj, "OnClick", EventArgs.Empty);
+            sim.Raise(toggle.Obj, "OnClick", EventArgs.Empty);
             Assert.Equal(1 - before, toggle.State);
             // toggle.c prints the state it reads back through ToggleGet.
             SimulatorFixture.WaitFor(() => sim.OnUi(() => sim.Control<RichTextBox>("richTextBox2").Text).Contains("Toggle " + (1 - before)));
@@ -50,9 +43,9 @@ namespace ElvaVia.Tests
         {
             var slider = sim.Current.EveSliders[0].Obj;
             var thumb = sim.OnUi(() => slider.Controls[0]);
-            Raise(thumb, "OnMouseDown", At(5, 5));
-            Raise(thumb, "OnMouseMove", At(90, 5));
-            Raise(thumb, "OnMouseUp", At(90, 5));
+            sim.Raise(thumb, "OnMouseDown", At(5, 5));
+            sim.Raise(thumb, "OnMouseMove", At(90, 5));
+            sim.Raise(thumb, "OnMouseUp", At(90, 5));
             Assert.True(sim.OnUi(() => slider.Value) > 30);
             Assert.Equal(sim.OnUi(() => slider.Value).ToString(), sim.Parse("Slider1,VALUE,,SliderGet,,"));
         }
@@ -61,11 +54,11 @@ namespace ElvaVia.Tests
         public void ListWheelScrollAndListViewRowClickSelectTheirItems()
         {
             var wheel = sim.Current.ListWheel[0].Obj;
-            Raise(wheel, "OnMouseWheel", At(5, 5, -120));
+            sim.Raise(wheel, "OnMouseWheel", At(5, 5, -120));
             Assert.Equal("Banana", sim.Parse("Wheel1,VALUE,,ListWheelGet,,"));
 
             var grid = sim.Current.ListView[0].Obj.dataGridView;
-            Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(1, 2));
+            sim.Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(1, 2));
             Assert.Equal("Gamma", sim.Parse("List1,ROW1,,ListViewGet,,"));
         }
     }

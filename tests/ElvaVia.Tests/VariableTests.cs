@@ -76,7 +76,7 @@ namespace ElvaVia.Tests
                     sim.Control<RichTextBox>(box).Text = "text";
             });
             foreach (string link in new[] { "label6", "label7", "label8" })
-                TouchTests.Raise(sim, sim.Control<Label>(link), "OnClick", System.EventArgs.Empty);
+                sim.Raise(sim.Control<Label>(link), "OnClick", System.EventArgs.Empty);
             sim.OnUi(() =>
             {
                 foreach (string box in new[] { "richTextBox1", "richTextBox2", "richTextBox3" })

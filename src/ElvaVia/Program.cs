@@ -19,9 +19,10 @@ namespace ElvaVia
         [STAThread]
         static void Main(string[] args)
         {
-            // The project folder (ending with a separator) may be given as the first argument.
+            // The project folder (ending with a separator) may be given as the first argument; it is kept
+            // as a full path, which MONO_IOMAP needs to map the backslash Form1 joins some file names with.
             if (args.Length > 0)
-                SC.ProjectDirectory = args[0];
+                SC.ProjectDirectory = System.IO.Path.GetFullPath(args[0]);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new Form1());

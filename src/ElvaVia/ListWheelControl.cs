@@ -149,13 +149,13 @@ namespace ElvaVia
             if (listWheelFont != null)
             {
                 labelTop.Font = listWheelFont;
-                labelTop.Height = listWheelFont.Height;
+                labelTop.Height = listWheelFont.Height + 1;
 
                 labelMiddle.Font = new Font(listWheelFont.FontFamily, listWheelFont.Size + 4, FontStyle.Bold);
-                labelMiddle.Height = labelMiddle.Font.Height;
+                labelMiddle.Height = labelMiddle.Font.Height + 1;
 
                 labelBottom.Font = listWheelFont;
-                labelBottom.Height = listWheelFont.Height;
+                labelBottom.Height = listWheelFont.Height + 1;
 
                 UpdateLabelPositions();
             }

@@ -44,6 +44,16 @@ namespace ElvaVia.Tests
                 Assert.Equal(30, main.EveSliders[0].Obj.Value);
                 Assert.Equal(40, main.EveProgressBars[0].Obj.Value);
                 Assert.Equal(5, main.ListWheel[0].Obj.Items.Count);
+                // The wheel's middle label draws the selected item in red (Mono's DrawToBitmap leaves
+                // out child controls, so the label is drawn on its own).
+                var middle = main.ListWheel[0].Obj.Controls[1];
+                Assert.Equal("Apple", middle.Text);
+                using (var shot = new System.Drawing.Bitmap(middle.Width, middle.Height))
+                {
+                    middle.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, middle.Width, middle.Height));
+                    Assert.Contains(Enumerable.Range(0, middle.Width * middle.Height).Select(p => shot.GetPixel(p % middle.Width, p / middle.Width)),
+                        c => c.R > 160 && c.G < 80 && c.B < 80);
+                }
                 Assert.Equal(25, main.EveGauges[0].Obj.Value);
                 Assert.Equal(2, main.ListView[0].Obj.dataGridView.Columns.Count);
                 Assert.Equal("Beta", main.ListView[0].Obj.GetCellValue(1, 1));

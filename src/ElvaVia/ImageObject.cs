@@ -79,6 +79,7 @@ namespace ElvaVia
                         {
                             TransShapeObject ob = new TransShapeObject();
                             ob.TransShapeObject_MouseDown(sender, e);
+                            ObjectTypeFound = 1;
                             break;
                         }
 
@@ -347,6 +348,7 @@ namespace ElvaVia
                         {
                             TransShapeObject ob = new TransShapeObject();
                             ob.TransShapeObject_MouseUp(sender, e);
+                            ObjectTypeFound = 1;
                             break;
                         }
 

@@ -22,9 +22,18 @@ namespace ElvaVia.Tests
             sim.Raise(icon, "OnMouseDown", At(2, 2));
             SimulatorFixture.WaitFor(() => sim.OnUi(() => sim.Current.EveProgressBars[0].Obj.Value) == 80);
 
-            // The shape lies over (400,60)-(459,99); a press on the empty panel there is its touch.
-            sim.Raise(sim.Current.workSpace, "OnMouseDown", At(410, 70));
+            // The shape lies over (400,60)-(459,99) under the background picture, which hands a
+            // press and a release there to the shape, once each.
+            string Printed() => sim.OnUi(() => sim.Control<RichTextBox>("richTextBox2").Text);
+            sim.OnUi(() => sim.Control<RichTextBox>("richTextBox2").Clear());
+            var back = sim.Current.Images[0].obj;
+            var at = sim.OnUi(() => At(430 - back.Left, 80 - back.Top));
+            sim.Raise(back, "OnMouseDown", at);
             SimulatorFixture.WaitFor(() => sim.OnUi(() => sim.Current.Labels[0].obj.Text) == "Shape");
+            sim.Raise(back, "OnMouseUp", at);
+            SimulatorFixture.WaitFor(() => Printed().Contains("Shape up"));
+            System.Threading.Thread.Sleep(1500);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Printed(), "Shape up"));
         }
 
         [Fact]

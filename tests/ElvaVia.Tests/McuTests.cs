@@ -26,7 +26,7 @@ namespace ElvaVia.Tests
             sim.OnUi(() => sim.Control<RichTextBox>("richTextBox2").Clear());
             sim.Show("Main");
             // Main's OnStart printf would go to the board once the port is open.
-            SimulatorFixture.WaitFor(() => sim.OnUi(() => sim.Control<RichTextBox>("richTextBox2").Text).Contains("Main OnStart"));
+            SimulatorFixture.WaitFor(() => sim.SimulatorReturn().Contains("Main OnStart"));
             sim.OnUi(() =>
             {
                 sim.Control<RadioButton>("radioButton2").Checked = true;

@@ -21,8 +21,7 @@ namespace ElvaVia.Tests
         [Fact]
         public void OnStartPrintfReachesSimulatorReturn()
         {
-            var simulatorReturn = sim.Control<RichTextBox>("richTextBox2");
-            SimulatorFixture.WaitFor(() => sim.OnUi(() => simulatorReturn.Text).Contains("Main OnStart, title 0,Main"));
+            SimulatorFixture.WaitFor(() => sim.SimulatorReturn().Contains("Main OnStart, title 0,Main"));
         }
 
         [Fact]

@@ -69,6 +69,9 @@ namespace ElvaVia.Tests
 
         public void OnUi(Action work) => Form.Invoke(work);
 
+        /// <summary>The scripts' printf text so far, as Simulator Return shows it.</summary>
+        public string SimulatorReturn() => OnUi(() => Control<RichTextBox>("richTextBox2").Text);
+
         /// <summary>Raises a control's event the way Windows Forms does, through its On… method.</summary>
         public void Raise(Control control, string method, EventArgs args) => OnUi(() =>
             control.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args }));

@@ -24,16 +24,15 @@ namespace ElvaVia.Tests
 
             // The shape lies over (400,60)-(459,99) under the background picture, which hands a
             // press and a release there to the shape, once each.
-            string Printed() => sim.OnUi(() => sim.Control<RichTextBox>("richTextBox2").Text);
             sim.OnUi(() => sim.Control<RichTextBox>("richTextBox2").Clear());
             var back = sim.Current.Images[0].obj;
             var at = sim.OnUi(() => At(430 - back.Left, 80 - back.Top));
             sim.Raise(back, "OnMouseDown", at);
             SimulatorFixture.WaitFor(() => sim.OnUi(() => sim.Current.Labels[0].obj.Text) == "Shape");
             sim.Raise(back, "OnMouseUp", at);
-            SimulatorFixture.WaitFor(() => Printed().Contains("Shape up"));
+            SimulatorFixture.WaitFor(() => sim.SimulatorReturn().Contains("Shape up"));
             System.Threading.Thread.Sleep(1500);
-            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Printed(), "Shape up"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(sim.SimulatorReturn(), "Shape up"));
         }
 
         [Fact]
@@ -44,7 +43,7 @@ namespace ElvaVia.Tests
             sim.Raise(toggle.Obj, "OnClick", EventArgs.Empty);
             Assert.Equal(1 - before, toggle.State);
             // toggle.c prints the state it reads back through ToggleGet.
-            SimulatorFixture.WaitFor(() => sim.OnUi(() => sim.Control<RichTextBox>("richTextBox2").Text).Contains("Toggle " + (1 - before)));
+            SimulatorFixture.WaitFor(() => sim.SimulatorReturn().Contains("Toggle " + (1 - before)));
         }
 
         [Fact]

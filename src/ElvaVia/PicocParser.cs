@@ -177,9 +177,7 @@ namespace ElvaVia
                                 commandToSent = operandArray[0] + ",VALUE," + operandArray[1] + ",ProgressBarSet,,";
                                 break;
                             case "ListViewSetSort":
-                                {
-
-                                }
+                                commandToSent = operandArray[0] + "," + operandArray[1] + ",," + operation + ",,";
                                 break;
                             case "ButtonSeti":
                                 commandToSent = operandArray[0] + ",TEXT," + operandArray[1] + ",ButtonSet,,";
@@ -2907,7 +2905,7 @@ namespace ElvaVia
                                     SC.screens[ii].ListView[jj].Obj.ClearAll();
                                 }
                             }
-                            else if ("ListViewSet" == splitData[3])
+                            else if ("ListViewSet" == splitData[3] || "ListViewSetSort" == splitData[3])
                             {
                                 if (splitData[1] == "INSERT")
                                 {

@@ -107,13 +107,13 @@ char *ButtonSeti(char *name, int value) { return picoc_cmd("%s,TEXT,%d,ButtonSet
 char *ButtonSetd(char *name, double value) { return picoc_cmd("%s,TEXT,%g,ButtonSet,,", name, value); }
 char *ListViewDeleteX(char *name, int row) { return picoc_cmd("%s,,%d,ListViewDeleteX,,", name, row); }
 char *ListViewScrollList(char *name, int step) { return picoc_cmd("%s,,%d,ListViewScrollList,,", name, step); }
+char *ListViewSetSort(char *name, int direction) { return picoc_cmd("%s,%d,,ListViewSetSort,,", name, direction); }
 /* Device calls for which CommandParse builds no command */
 PICOC_NONE2(AudioPlay)
 PICOC_NONE2(timeSet)
 PICOC_NONE2(GPIO_Write)
 PICOC_NONE2(GPIO_Read)
 PICOC_NONE2(ADC_Read)
-PICOC_NONE2(ListViewSetSort)
 
 /* Three operands: "name,PROPERTY,value,Op,," with the aliases' full names */
 PICOC_OP3(ButtonSet, "ButtonSet")

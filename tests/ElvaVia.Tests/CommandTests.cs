@@ -19,8 +19,6 @@ namespace ElvaVia.Tests
             return sim.Control<RichTextBox>("richTextBox2").Text;
         });
 
-        string Typed(string text) => sim.OnUi(() => PicocParser.CommandParse(text));
-
         [Fact]
         public void RunAllCommandsDrivesWidgetsAndShowsAGettersAnswer()
         {
@@ -33,8 +31,8 @@ namespace ElvaVia.Tests
         [Fact]
         public void ChangeScreenSetSwitchesThePanelAndRestoresTheScreen()
         {
-            Typed("LabelSets(Label1,Changed);");
-            Typed("VarSeti(Counter,77);");
+            sim.Typed("LabelSets(Label1,Changed);");
+            sim.Typed("VarSeti(Counter,77);");
             RunTyped("ChangeScreenSet(Second);");
             SimulatorFixture.WaitFor(() => sim.OnUi(() => sim.Screen("Second").workSpace.Visible && !sim.Screen("Main").workSpace.Visible));
             // Second's OnStart counts the visits into its screen variable.
@@ -53,25 +51,25 @@ namespace ElvaVia.Tests
         public void CommandParseLayoutsByOperandCount()
         {
             // Three operands: the property is upper-cased and the alias mapped to its full name.
-            Typed("BtnS(Button1,text,Alias);");
+            sim.Typed("BtnS(Button1,text,Alias);");
             Assert.Equal("Alias", sim.Current.Buttons[0].Caption);
-            Assert.Equal("Alias", Typed("BtnG(Button1,caption,x);"));
+            Assert.Equal("Alias", sim.Typed("BtnG(Button1,caption,x);"));
             // Two operands: the typed setters become a TEXT or VALUE set; quotes are stripped.
-            Typed("LabelSeti(Label1,5);");
+            sim.Typed("LabelSeti(Label1,5);");
             Assert.Equal("5", sim.Current.Labels[0].Caption);
-            Typed("LabelSets(Label1,\"quoted\");");
+            sim.Typed("LabelSets(Label1,\"quoted\");");
             Assert.Equal("quoted", sim.Current.Labels[0].Caption);
-            Typed("ProgressBarSeti(Progress1,55);");
+            sim.Typed("ProgressBarSeti(Progress1,55);");
             Assert.Equal("55", sim.Parse("Progress1,VALUE,,ProgressBarGet,,"));
             // Four operands: the fourth travels in field 4.
-            Typed("ListViewSetXY(List1,0,1,Omega);");
-            Assert.Equal("Omega", Typed("ListViewGetXY(List1,0,1,buf);"));
+            sim.Typed("ListViewSetXY(List1,0,1,Omega);");
+            Assert.Equal("Omega", sim.Typed("ListViewGetXY(List1,0,1,buf);"));
             sim.RestoreList();
             // Only the last call's answer is returned; a call with no operands is no call.
-            Assert.Equal("Alias", Typed("LabelGet(Label1,TEXT,x); ButtonGet(Button1,TEXT,x); Foo();"));
+            Assert.Equal("Alias", sim.Typed("LabelGet(Label1,TEXT,x); ButtonGet(Button1,TEXT,x); Foo();"));
             // Two-operand calls with no layout build nothing.
-            Assert.Null(Typed("AudioPlay(a,b);"));
-            Assert.Equal("", Typed("no call here"));
+            Assert.Null(sim.Typed("AudioPlay(a,b);"));
+            Assert.Equal("", sim.Typed("no call here"));
         }
 
         [Fact]

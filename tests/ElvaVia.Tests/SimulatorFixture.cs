@@ -79,6 +79,9 @@ namespace ElvaVia.Tests
         /// <summary>Runs a command through PicocParse on the UI thread, as the typed commands do.</summary>
         public string Parse(string command) => OnUi(() => PicocParser.PicocParse(command));
 
+        /// <summary>Runs typed text through CommandParse on the UI thread, as "Run all commands" does.</summary>
+        public string Typed(string text) => OnUi(() => PicocParser.CommandParse(text));
+
         /// <summary>
         /// Shows a screen the way a script does and waits for the switch. The screen is left first
         /// when it is already shown, so it always comes back with its file values.

@@ -103,9 +103,9 @@ namespace ElvaVia.Tests
                 Assert.Equal("2", P("List1,ROWCOUNT,,ListViewGet,,"));
                 Assert.Equal("Epsilon", P("List1,1,1,ListViewGetXY,,"));
                 // The typed ListViewSetSort sorts on the first column: 0 descending, 1 ascending.
-                sim.OnUi(() => PicocParser.CommandParse("ListViewSetSort(List1,0);"));
+                sim.Typed("ListViewSetSort(List1,0);");
                 Assert.Equal("Epsilon", P("List1,0,1,ListViewGetXY,,"));
-                sim.OnUi(() => PicocParser.CommandParse("ListViewSetSort(List1,1);"));
+                sim.Typed("ListViewSetSort(List1,1);");
                 Assert.Equal("Delta", P("List1,0,1,ListViewGetXY,,"));
                 P("List1,,0,ListViewDeleteX,,");
                 Assert.Equal("Epsilon", P("List1,0,1,ListViewGetXY,,"));

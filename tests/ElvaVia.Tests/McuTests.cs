@@ -23,10 +23,8 @@ namespace ElvaVia.Tests
         public McuTests(SimulatorFixture sim)
         {
             this.sim = sim;
-            sim.OnUi(() => sim.Control<RichTextBox>("richTextBox2").Clear());
+            // Show waits for Main's OnStart printf, which would go to the board once the port is open.
             sim.Show("Main");
-            // Main's OnStart printf would go to the board once the port is open.
-            SimulatorFixture.WaitFor(() => sim.SimulatorReturn().Contains("Main OnStart"));
             sim.OnUi(() =>
             {
                 sim.Control<RadioButton>("radioButton2").Checked = true;

@@ -83,16 +83,20 @@ namespace ElvaVia.Tests
         public string Typed(string text) => OnUi(() => PicocParser.CommandParse(text));
 
         /// <summary>
-        /// Shows a screen the way a script does and waits for the switch. The screen is left first
+        /// Shows a screen the way a script does and waits for the switch and for its OnStart
+        /// script's printf, so no late line lands in a test's boxes. The screen is left first
         /// when it is already shown, so it always comes back with its file values.
         /// </summary>
         public void Show(string screen)
         {
             if (Current.Name == screen)
                 Show(screen == "Main" ? "Second" : "Main");
+            int started = OnStartPrints(screen);
             Parse(screen + ",,,ChangeScreenSet,,");
-            WaitFor(() => Current.Name == screen && Current.workSpace.Visible, 5000);
+            WaitFor(() => Current.Name == screen && Current.workSpace.Visible && OnStartPrints(screen) > started, 5000);
         }
+
+        int OnStartPrints(string screen) => SimulatorReturn().Split(new[] { screen + " OnStart" }, StringSplitOptions.None).Length - 1;
 
         /// <summary>A screen change leaves list views as they are, so tests that edit List1 put its file rows back.</summary>
         public void RestoreList()

@@ -60,8 +60,7 @@ public partial class GraphControl : UserControl
 
         // X eksenindeki major grid çizgilerinin aralıkları
         chartArea.AxisX.MajorGrid.Interval = 5;
-        // Minor grids stay off unless re-enabled; RefreshGraphSettings can only disable grids,
-        // never turn them back on.
+        // Minor grids stay off; RefreshGraphSettings turns only the major grids back on.
         chartArea.AxisX.MinorGrid.Interval = 0;
         chartArea.AxisX.MinorGrid.Enabled = false;
 
@@ -167,13 +166,19 @@ public partial class GraphControl : UserControl
         chart1.ChartAreas["ChartArea1"].AxisY.MajorGrid.Interval = YAxisGridSize;
 
 
-        // A hidden grid stays hidden, since no branch sets Enabled back to true.
+        // A hidden grid hides the major and minor lines; a visible one shows the major lines
+        // again, while the minor lines stay off as InitializeChart left them.
         if (!GridVisible)
         {
             chart1.ChartAreas["ChartArea1"].AxisX.MajorGrid.Enabled = false;
             chart1.ChartAreas["ChartArea1"].AxisX.MinorGrid.Enabled = false;
             chart1.ChartAreas["ChartArea1"].AxisY.MajorGrid.Enabled = false;
             chart1.ChartAreas["ChartArea1"].AxisY.MinorGrid.Enabled = false;
+        }
+        else
+        {
+            chart1.ChartAreas["ChartArea1"].AxisX.MajorGrid.Enabled = true;
+            chart1.ChartAreas["ChartArea1"].AxisY.MajorGrid.Enabled = true;
         }
 
 

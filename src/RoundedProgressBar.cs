@@ -126,6 +126,7 @@ public class RoundedProgressBar : UserControl
                     // gives 10.
                     GraphicsPath backgroundPath = CreateVerticallyRoundedRectangle(new Rectangle(0, 0, width, height), Width / 4);
                     g.FillPath(backgroundBrush, backgroundPath);
+                    backgroundPath.Dispose();
                 }
 
                 // Doluluk oranını hesapla
@@ -134,12 +135,14 @@ public class RoundedProgressBar : UserControl
                 // Doluluk çubuğu
                 using (Brush fillBrush = new SolidBrush(FillColor))
                 {
-                    // At Value 0 fillHeight equals height, giving a zero-height fill rectangle; a
-                    // Value above Range makes it negative and skips the fill.
-                    if (fillHeight > -1)
+                    // A Value above Range makes fillHeight negative and skips the fill. A fill
+                    // lower than the arc diameter takes half its height as radius, so it never
+                    // shows above the true level, and one under two pixels high is skipped.
+                    if (fillHeight > -1 && fillHeight < height - 1)
                     {
-                        GraphicsPath fillPath = CreateVerticallyRoundedRectangle(new Rectangle(0, fillHeight, width, height - fillHeight), Width / 4);
+                        GraphicsPath fillPath = CreateVerticallyRoundedRectangle(new Rectangle(0, fillHeight, width, height - fillHeight), Math.Min(Width / 4, (height - fillHeight) / 2));
                         g.FillPath(fillBrush, fillPath);
+                        fillPath.Dispose();
                     }
                 }
 
@@ -149,6 +152,7 @@ public class RoundedProgressBar : UserControl
                     // Inset by half the pen width since GDI+ centres strokes on the path.
                     GraphicsPath borderPath = CreateVerticallyRoundedRectangle(new Rectangle(BorderSize / 2, BorderSize / 2, width - BorderSize, height - BorderSize), (Width - BorderSize) / 4);
                     g.DrawPath(borderPen, borderPath);
+                    borderPath.Dispose();
                 }
                 if (Flat)
                 {
@@ -165,6 +169,7 @@ public class RoundedProgressBar : UserControl
                         };
                         Rectangle textRect = new Rectangle(0, 0, Width, Height);
                         g.DrawString(percentText, font, textBrush, textRect, format);
+                        format.Dispose();
                     }
                 }
             }
@@ -175,6 +180,7 @@ public class RoundedProgressBar : UserControl
                 {
                     GraphicsPath backgroundPath = CreateVerticallyRoundedRectangle(new Rectangle(0, 0, width, height), 1);
                     g.FillPath(backgroundBrush, backgroundPath);
+                    backgroundPath.Dispose();
                 }
 
                 // Doluluk oranını hesapla
@@ -187,6 +193,7 @@ public class RoundedProgressBar : UserControl
                     {
                         GraphicsPath fillPath = CreateVerticallyRoundedRectangle(new Rectangle(0, fillHeight, width, height - fillHeight), 1);
                         g.FillPath(fillBrush, fillPath);
+                        fillPath.Dispose();
                     }
                 }
 
@@ -195,6 +202,7 @@ public class RoundedProgressBar : UserControl
                 {
                     GraphicsPath borderPath = CreateVerticallyRoundedRectangle(new Rectangle(0, 0, width, height), 1);
                     g.DrawPath(borderPen, borderPath);
+                    borderPath.Dispose();
                 }
                 if (Flat)
                 {
@@ -210,6 +218,7 @@ public class RoundedProgressBar : UserControl
                         };
                         Rectangle textRect = new Rectangle(0, 0, Width, Height);
                         g.DrawString(percentText, font, textBrush, textRect, format);
+                        format.Dispose();
                     }
                 }
             }
@@ -225,6 +234,7 @@ public class RoundedProgressBar : UserControl
                     // border 2 give 7.
                     GraphicsPath backgroundPath = CreateRoundedRectangle(new Rectangle(0, 0, width, height), (Height - BorderSize) / 4);
                     g.FillPath(backgroundBrush, backgroundPath);
+                    backgroundPath.Dispose();
                 }
 
                 // Doluluk oranını hesapla
@@ -241,6 +251,7 @@ public class RoundedProgressBar : UserControl
                         // caps overlap.
                         GraphicsPath fillPath = CreateRoundedRectangle(new Rectangle(0, 0, fillWidth, height), (Height - BorderSize) / 4);
                         g.FillPath(fillBrush, fillPath);
+                        fillPath.Dispose();
                     }
                 }
 
@@ -249,6 +260,7 @@ public class RoundedProgressBar : UserControl
                 {
                     GraphicsPath borderPath = CreateRoundedRectangle(new Rectangle(BorderSize / 2, BorderSize / 2, width - BorderSize, height - BorderSize), (Height - BorderSize) / 4);
                     g.DrawPath(borderPen, borderPath);
+                    borderPath.Dispose();
                 }
                 if (Flat)
                 {
@@ -264,6 +276,7 @@ public class RoundedProgressBar : UserControl
                         };
                         Rectangle textRect = new Rectangle(0, 0, Width, Height);
                         g.DrawString(percentText, font, textBrush, textRect, format);
+                        format.Dispose();
                     }
                 }
             }
@@ -274,6 +287,7 @@ public class RoundedProgressBar : UserControl
                 {
                     GraphicsPath backgroundPath = CreateRoundedRectangle(new Rectangle(0, 0, width, height), 1);
                     g.FillPath(backgroundBrush, backgroundPath);
+                    backgroundPath.Dispose();
                 }
 
                 // Doluluk oranını hesapla
@@ -286,6 +300,7 @@ public class RoundedProgressBar : UserControl
                     {
                         GraphicsPath fillPath = CreateRoundedRectangle(new Rectangle(0, 0, fillWidth, height), 1);
                         g.FillPath(fillBrush, fillPath);
+                        fillPath.Dispose();
                     }
                 }
 
@@ -296,6 +311,7 @@ public class RoundedProgressBar : UserControl
                     // border is partly clipped.
                     GraphicsPath borderPath = CreateRoundedRectangle(new Rectangle(0, 0, width, height), 1);
                     g.DrawPath(borderPen, borderPath);
+                    borderPath.Dispose();
                 }
                 if (Flat)
                 {
@@ -311,6 +327,7 @@ public class RoundedProgressBar : UserControl
                         };
                         Rectangle textRect = new Rectangle(0, 0, Width, Height);
                         g.DrawString(percentText, font, textBrush, textRect, format);
+                        format.Dispose();
                     }
                 }
             }

@@ -47,7 +47,7 @@ namespace ElvaVia {
         public int angleend {get; set;} = 100;
         public int anglestart {get; set;} = 100;
         public int maxValue { get; set;} = 100;
-        public int minValue {get; set;} = 100;
+        public int minValue {get; set;} = 0;
         public int needleHeight {get; set;} = 100;
         public int needleWidth {get; set;} = 100;
         public int needleCenterSize {get; set;} = 100;
@@ -86,6 +86,7 @@ namespace ElvaVia {
                 int swidth = (int)((double)this.Width / (double)this.Parent.Width * (double)BackgroundImage.Width);
                 int sheight = (int)((double)this.Height / (double)this.Parent.Height * (double)BackgroundImage.Width);
                 e.Graphics.DrawImage(targetimage, new Rectangle(0, 0, BackgroundImage.Width, BackgroundImage.Height), new Rectangle(0, 0, BackgroundImage.Width, BackgroundImage.Height), GraphicsUnit.Pixel);
+                targetimage.Dispose();
 
             }
             else
@@ -138,13 +139,14 @@ namespace ElvaVia {
             new PointF(xNeedleHead, yNeedleHead),
             new PointF(xNeedleRight, yNeedleRight)
         };
-            Brush brush = new SolidBrush(penColor);
-            graphics.FillPolygon(brush, needlePoints);
+            using (Brush brush = new SolidBrush(penColor))
+                graphics.FillPolygon(brush, needlePoints);
             float ellipseSize = needleCenterSize;
             // The hub is centred on the pivot (NeedleX, NeedleY) and drawn after the needle, so it
             // covers the needle's base.
             var ellipsePosition = new RectangleF(x - ellipseSize / 2, y - ellipseSize / 2, ellipseSize, ellipseSize);
-            graphics.FillEllipse(new SolidBrush(needleCenterColor), ellipsePosition);
+            using (Brush hubBrush = new SolidBrush(needleCenterColor))
+                graphics.FillEllipse(hubBrush, ellipsePosition);
         }
 
     }

@@ -107,6 +107,8 @@ namespace ElvaVia
                 Width = 100,
                 Height = listWheelFont.Height
             };
+            // The middle label's font is larger and bold, so its height comes from that font.
+            labelMiddle.Height = labelMiddle.Font.Height;
 
             labelBottom = new Label
             {
@@ -194,7 +196,7 @@ namespace ElvaVia
 
         private void ScrollDown()
         {
-            if (currentIndex < items.Count - 1)
+            if (items != null && currentIndex < items.Count - 1)
             {
                 currentIndex++;
                 DisplayItems();
@@ -212,6 +214,9 @@ namespace ElvaVia
         public void ManuelSet(string str)
         {
             int i=0;
+            // A null list (see Items) has nothing to select.
+            if (items == null)
+                return;
 
             foreach (string item in items)
             {

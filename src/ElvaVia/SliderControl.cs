@@ -60,21 +60,20 @@ namespace ElvaVia
                 if (value < 0)
                     value = 0;
 
-                if (Orientation == SliderOrientation.Horizontal)
-                    sliderValue = value;
-                else
-                    sliderValue = Range - sliderValue;
+                sliderValue = value;
 
-                // Değere göre pozisyonu güncelle
+                // Değere göre pozisyonu güncelle; sürüklemedeki gibi düğme en fazla
+                // genişlik (dikeyde yükseklik) eksi üç yarıçap kadar ilerler
                 if (Orientation == SliderOrientation.Horizontal)
                 {
-                    int position = (int)((Width - sliderButtonRadius * 2) * ((double)sliderValue / Range));
+                    int position = (int)((Width - sliderButtonRadius * 3) * ((double)sliderValue / Range));
                     sliderButton.Left = position;
                     sliderButton.Top = (Height - sliderButton.Height) / 2; // Ortalamak için
                 }
                 else
                 {
-                    int position = (int)((Height - sliderButtonRadius * 2) * ((double)sliderValue / Range));
+                    // Dikeyde değer yukarı doğru artar, düğme en üstte Range'dedir
+                    int position = (int)((Height - sliderButtonRadius * 3) * ((double)(Range - sliderValue) / Range));
                     sliderButton.Top = position;
                     sliderButton.Left = (Width - sliderButton.Width) / 2; // Ortalamak için
                 }
@@ -211,6 +210,9 @@ namespace ElvaVia
                     // Çizim rengi
                     System.Drawing.Brush brush2 = new SolidBrush(ColorBefore);
                     g.FillPath(brush2, path2);
+                    brush.Dispose();
+                    brush2.Dispose();
+                    path2.Dispose();
 
 
                     sliderButton.BackColor = ThumpColor;
@@ -255,6 +257,9 @@ namespace ElvaVia
                     // Çizim rengi
                     System.Drawing.Brush brush2 = new SolidBrush(TrackBarColor);
                     g.FillPath(brush2, path2);
+                    brush.Dispose();
+                    brush2.Dispose();
+                    path2.Dispose();
 
                     sliderButton.BackColor = ThumpColor;
                 }
@@ -267,8 +272,8 @@ namespace ElvaVia
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
             // Yuvarlak bir buton çizin
-            System.Drawing.Brush brush = new SolidBrush(ThumpColor);
-            g.FillEllipse(brush, 0, 0, sliderButton.Width, sliderButton.Height);
+            using (System.Drawing.Brush brush = new SolidBrush(ThumpColor))
+                g.FillEllipse(brush, 0, 0, sliderButton.Width, sliderButton.Height);
         }
 
         private void SliderButton_MouseDown(object sender, MouseEventArgs e)
@@ -323,7 +328,7 @@ namespace ElvaVia
                     {
                         newTopPosition = this.Height - sliderButton.Height - sliderButtonRadius;
                     }
-                    sliderValue = (sliderButton.Top) * Range / (this.Height - (this.Width * 3 / 2));
+                    sliderValue = newTopPosition * Range / (this.Height - (this.Width * 3 / 2));
 
                     // Slider düğmesinin sınırlar dışına çıkmasını engelle
                     sliderButton.Top = newTopPosition;
@@ -335,6 +340,8 @@ namespace ElvaVia
                     if (Orientation == SliderOrientation.Vertical)
                         sliderValue = Range - sliderValue;
                 }
+                // Dolu iz düğmeyi sürükleme sırasında izlesin diye yeniden çiz
+                this.Invalidate();
             }
         }
 

@@ -21,7 +21,8 @@ namespace ElvaVia
         // Yeni olay tanımlayın
         public event EventHandler<RowClickEventArgs> RowClicked;
         public List<string> RowValues { get; private set; }
-        public int SelectedRowIndex { get; private set; }
+        // Bir satır tıklanana ya da kaydırılana kadar -1 (seçili satır yok), RemoveSelectedRow sonrasındaki gibi
+        public int SelectedRowIndex { get; private set; } = -1;
         public TableUserControl()
         {
             InitializeTable();
@@ -232,6 +233,9 @@ namespace ElvaVia
         }
         public void ScrollDataGridView(int step)
         {
+            // Boş tabloda kaydırılacak satır yok
+            if (dataGridView.RowCount == 0)
+                return;
             int currentRowIndex = dataGridView.FirstDisplayedScrollingRowIndex;
 
             // Yeni satır indeksini hesapla

@@ -21,7 +21,7 @@ namespace ElvaVia
             set { _Active = value; }
         }
         private Rectangle toggleRectangle; // Objeyi dairesel olarak belirlemek için dikdörtgen
-        public bool isOn = false; // Toggle switch ilk açıldığında kapalı(false) olmasını sağladık
+        public bool isOn = false; // Switch açık mı; kurucu kayıtlı State'ten (1 açık) başlatır
         public Color offBackColor = Color.Gray; // Switch kapalıyken arka plan rengi
         public Color onBackColor = Color.Green; // Switch açıkken arka plan rengi
         public Color switchColor = Color.White; // Switchin rengi
@@ -48,6 +48,8 @@ namespace ElvaVia
             cornerRadius = toogle.Height;
 
             toogleObj = toogle;
+            // The knob starts where the stored State puts the background and caption.
+            isOn = toogleObj.State == 1;
             parentPanel = panel;
 
             backgroundImage = backgroundImg;
@@ -120,21 +122,25 @@ namespace ElvaVia
             // Arka plan rengi
             if(toogleObj.State == 1)
             {
-                g.FillPath(new SolidBrush(onBackColor), path);
+                using (SolidBrush backBrush = new SolidBrush(onBackColor))
+                    g.FillPath(backBrush, path);
             }
             else
             {
-                g.FillPath(new SolidBrush(offBackColor), path);
+                using (SolidBrush backBrush = new SolidBrush(offBackColor))
+                    g.FillPath(backBrush, path);
             }
            
 
             g.DrawPath(Pens.Black, path);
+            path.Dispose();
 
             // Toggle switch'in konumunu belirle
             toggleRectangle.X = isOn ? Width - toggleRectangle.Width : 0;
 
             // ToggleSwitch içindeki daire çiz
-            g.FillEllipse(new SolidBrush(switchColor), toggleRectangle);
+            using (SolidBrush knobBrush = new SolidBrush(switchColor))
+                g.FillEllipse(knobBrush, toggleRectangle);
 
             // Metin çizme 
 
@@ -153,6 +159,7 @@ namespace ElvaVia
                 else
                     g.DrawString(rt, f, fb, new PointF((Width - sf.Width) / 2 + Height / 2, (Height - sf.Height) / 2));
             }
+            f.Dispose();
         }
 
 

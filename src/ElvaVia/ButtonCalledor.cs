@@ -66,11 +66,12 @@ namespace ElvaVia
                         // When the button's Order is higher than the hit shape's Order, the shape
                         // takes the press. The event goes to TransShapeObject and the loop stops,
                         // so no script runs, no serial message is sent and the remaining buttons
-                        // are not invalidated.
+                        // are not invalidated. The press counts as found, so the shape gets it once.
                         if (SC.screens[SC.CurrenvelroLia].Buttons[i].Order > SC.screens[SC.CurrenvelroLia].Shapes[shapeIndex].Order)
                         {
                             TransShapeObject transparentTrigger = new TransShapeObject();
                             transparentTrigger.TransShapeObject_MouseDown(sender, e);
+                            isButtonFound = 1;
                             break;
                         }
                     }
@@ -223,11 +224,12 @@ namespace ElvaVia
                         if (isShapeFound == 1)
                         {
                             // The same Order test as in MouseDown, so the release goes to the same
-                            // target that received the press.
+                            // target that received the press, once.
                             if (SC.screens[SC.CurrenvelroLia].Buttons[i].Order > SC.screens[SC.CurrenvelroLia].Shapes[shapeIndex].Order)
                             {
                                 TransShapeObject transparentTrigger = new TransShapeObject();
                                 transparentTrigger.TransShapeObject_MouseUp(sender, e);
+                                isButtonFound = 1;
                                 break;
                             }
                         }

@@ -2025,16 +2025,12 @@ namespace ElvaVia
         private void button1_Click(object sender, EventArgs e)
         {
 
-            // Screen 1 is the second entry in files.ini order.
+            // Screen 1 is the second entry in files.ini order. ChangeScreenSet runs its OnStart
+            // script; both indices are equal afterwards, so timer1_ScreenChange_Tick does not
+            // repeat the switch.
             SC.CurrenvelroLia = 1;
             ChangeScreenSet();
-            string filePath = SC.ProjectDirectory + Path.GetFileName(SC.screens[SC.CurrenvelroLia].OnStart);
-            FileInfo fileInfo = new FileInfo(filePath);
-            string filePath2 = SC.ProjectDirectory + Path.GetFileName(SC.screens[SC.CurrenvelroLia].Functions);
-            // File.Exists must stay first. FileInfo.Length throws for a missing file, and && skips
-            // it when the file is absent.
-            if (File.Exists(filePath) && fileInfo.Length > 0)
-                Picoc.RunPicoc(" " + filePath, filePath2);
+            SC.CurrenvelroLiaOld = SC.CurrenvelroLia;
         }
 
         private void button2_Click(object sender, EventArgs e)
@@ -2207,7 +2203,7 @@ namespace ElvaVia
                     SC.screens[SC.CurrenvelroLia].Labels[i].obj.Location = new System.Drawing.Point(SC.backupScreen[SC.CurrenvelroLia].Labels[i].Left, SC.backupScreen[SC.CurrenvelroLia].Labels[i].Top);
                     SC.screens[SC.CurrenvelroLia].Labels[i].obj.BackColor = Color.Transparent;
                     SC.screens[SC.CurrenvelroLia].Labels[i].obj.ForeColor = Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.backupScreen[SC.CurrenvelroLia].Labels[i].FontColor)));
-                    SC.screens[SC.CurrenvelroLia].Labels[i].obj.Font = new Font("Roboto", SC.backupScreen[SC.CurrenvelroLia].Labels[i].FontHandle, FontStyle.Regular);
+                    SC.screens[SC.CurrenvelroLia].Labels[i].obj.Font = font;
                     SC.screens[SC.CurrenvelroLia].Labels[i].obj.TextAlign = ContentAlignment.MiddleCenter;
                     SC.screens[SC.CurrenvelroLia].Labels[i].obj.Visible = SC.backupScreen[SC.CurrenvelroLia].Labels[i].Visible == 1 ? true : false;
 
@@ -2239,7 +2235,7 @@ namespace ElvaVia
                     SC.screens[SC.CurrenvelroLia].LabelBox[i].obj.BackColor = Color.Transparent;
                     SC.screens[SC.CurrenvelroLia].LabelBox[i].obj.ForeColor = Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.backupScreen[SC.CurrenvelroLia].LabelBox[i].FontColor)));
 
-                    SC.screens[SC.CurrenvelroLia].LabelBox[i].obj.Font = new Font("Roboto", SC.backupScreen[SC.CurrenvelroLia].LabelBox[i].FontHandle, FontStyle.Regular);
+                    SC.screens[SC.CurrenvelroLia].LabelBox[i].obj.Font = font;
                     SC.screens[SC.CurrenvelroLia].LabelBox[i].obj.Visible = SC.backupScreen[SC.CurrenvelroLia].LabelBox[i].Visible == 1 ? true : false;
 
                     // The alignment reads Center from the live entry, which this method does not
@@ -2620,16 +2616,20 @@ namespace ElvaVia
 
             if (bStartUpScreen == 0)
             {
-                // Without a logo screen, options.ini must contain OpenFirsvelroLia. The name must
-                // match a loaded screen, because this loop does not skip empty slots.
+                // Without a logo screen, options.ini names the first screen in OpenFirsvelroLia.
+                // Empty slots are skipped; with no such setting or no screen of that name, the
+                // first screen in files.ini order is shown.
+                settings.TryGetValue("OpenFirsvelroLia", out string firstScreen);
                 for (i = 0; i < SC.screens.Length; i++)
                 {
-                    if (SC.screens[i].Name == settings["OpenFirsvelroLia"])
+                    if (SC.screens[i] != null && SC.screens[i].Name == firstScreen)
                     {
 
                         break;
                     }
                 }
+                if (i == SC.screens.Length)
+                    i = 0;
                 // CurrenvelroLiaOld is set equal to CurrenvelroLia, so timer1_ScreenChange_Tick sees
                 // no change and does not run ChangeScreenSet a second time.
                 SC.CurrenvelroLiaOld = i;
@@ -2758,13 +2758,12 @@ namespace ElvaVia
         {
             for (int i = 0; i < SC.screens[SC.CurrenvelroLia].TimersCount; i++)
             {
-                // Every call adds 50 to every timer on the current screen, not only the named one,
-                // so with two timers each count grows by 100 every 50 ms.
-                SC.screens[SC.CurrenvelroLia].Timers[i].count += 50;
                 // Timers are matched by Name. When names repeat on a screen, each one with that
-                // name is tested.
+                // name is tested. Each call adds 50 only to the named timer, the one whose 50 ms
+                // form timer ticked.
                 if (SC.screens[SC.CurrenvelroLia].Timers[i].Name == timerName)
                 {
+                    SC.screens[SC.CurrenvelroLia].Timers[i].count += 50;
                     if (SC.screens[SC.CurrenvelroLia].Timers[i].Enable == "1" && SC.screens[SC.CurrenvelroLia].Timers[i].count >= SC.screens[SC.CurrenvelroLia].Timers[i].Interval)
                     {
                         string filePath = SC.ProjectDirectory + Path.GetFileName(SC.screens[SC.CurrenvelroLia].Timers[i].Event);
@@ -2974,16 +2973,19 @@ namespace ElvaVia
 
 
             int i;
+            settings.TryGetValue("OpenFirsvelroLia", out string firstScreen);
             for (i = 0; i < SC.screens.Length; i++)
             {
-                // This is the same lookup as in Form_Init. OpenFirsvelroLia must name a loaded
+                // This is the same lookup as in Form_Init, with the same fallback to the first
                 // screen.
-                if (SC.screens[i].Name == settings["OpenFirsvelroLia"])
+                if (SC.screens[i] != null && SC.screens[i].Name == firstScreen)
                 {
 
                     break;
                 }
             }
+            if (i == SC.screens.Length)
+                i = 0;
             // Both indices are equal once this tick ends, so timer1_ScreenChange_Tick does not
             // repeat the switch. CurrenvelroLiaOld still names the logo screen during the call, so
             // ChangeScreenSet stops the logo's timers.

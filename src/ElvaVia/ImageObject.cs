@@ -74,13 +74,13 @@ namespace ElvaVia
                     if (gotShape == 1)
                     {
                         // When the image's Order is greater than the shape's Order, the shape
-                        // handler takes the press and the image scan stops.
+                        // handler takes the press, once, and the image neither acts nor swaps
+                        // its picture.
                         if (SharedState.screens[CurrenvelroLiaTmp].Images[i].Order > SharedState.screens[CurrenvelroLiaTmp].Shapes[ShapeCounter].Order)
                         {
                             TransShapeObject ob = new TransShapeObject();
                             ob.TransShapeObject_MouseDown(sender, e);
-                            ObjectTypeFound = 1;
-                            break;
+                            return;
                         }
 
                     }
@@ -263,15 +263,16 @@ namespace ElvaVia
                 {
                     if (SharedState.screens[CurrenvelroLiaTmp].Images[k].Name == selectedPicturebox.Name)
                     {
-                        selectedPicturebox.Visible = false;
+                        // The pressed box is hidden only where its pair is shown in its place, so
+                        // an image without a twin stays visible and can be pressed again.
                         if (selectedPicturebox.Name.Contains("_press")) // Current is Pressed
                         {
                             string Imagename = selectedPicturebox.Name.Replace("_press", "");
-                            selectedPicturebox.Visible = false;
                             for (int kk = 0; kk < SharedState.screens[CurrenvelroLiaTmp].ImagesCount; kk++)
                             {
                                 if (SharedState.screens[CurrenvelroLiaTmp].Images[kk].Name == Imagename)
                                 {
+                                    selectedPicturebox.Visible = false;
                                     SharedState.screens[CurrenvelroLiaTmp].Images[kk].obj.Visible = true;
                                 }
                             }
@@ -279,11 +280,11 @@ namespace ElvaVia
                         else
                         {
                             string Imagename = selectedPicturebox.Name + "_press";
-                            selectedPicturebox.Visible = false;
                             for (int kk = 0; kk < SharedState.screens[CurrenvelroLiaTmp].ImagesCount; kk++)
                             {
                                 if (SharedState.screens[CurrenvelroLiaTmp].Images[kk].Name == Imagename)
                                 {
+                                    selectedPicturebox.Visible = false;
                                     SharedState.screens[CurrenvelroLiaTmp].Images[kk].obj.Visible = true;
                                 }
                             }
@@ -344,12 +345,13 @@ namespace ElvaVia
                 {
                     if (gotShape == 1)
                     {
+                        // As on press, the shape takes the release once and the image's picture
+                        // stays as it is.
                         if (SharedState.screens[CurrenvelroLiaTmp].Images[i].Order > SharedState.screens[CurrenvelroLiaTmp].Shapes[ShapeCounter].Order)
                         {
                             TransShapeObject ob = new TransShapeObject();
                             ob.TransShapeObject_MouseUp(sender, e);
-                            ObjectTypeFound = 1;
-                            break;
+                            return;
                         }
 
                     }

@@ -35,8 +35,10 @@ namespace ElvaVia
                                 SharedState.KeypadAlpha = SharedState.screens[SharedState.CurrenvelroLia].Labels[i].Caption;
                                 KeypadForm keypadalphanumeric = new KeypadForm();
                                 // ShowDialog blocks until the keypad closes, so the lines below
-                                // read its result.
+                                // read its result. A closed dialog is not disposed by itself, so
+                                // each keypad is disposed once it returns.
                                 keypadalphanumeric.ShowDialog();
+                                keypadalphanumeric.Dispose();
                                 SharedState.screens[SharedState.CurrenvelroLia].Labels[i].Caption = SharedState.KeypadAlpha;
                                 // obj must be non-null for every active label that has a keypad.
                                 SharedState.screens[SharedState.CurrenvelroLia].Labels[i].obj.Text = SharedState.KeypadAlpha;
@@ -46,6 +48,7 @@ namespace ElvaVia
                                 SharedState.KeypadAlpha = SharedState.screens[SharedState.CurrenvelroLia].Labels[i].Caption;
                                 NumericKeypadForm numerickeypad = new NumericKeypadForm();
                                 numerickeypad.ShowDialog();
+                                numerickeypad.Dispose();
                                 SharedState.screens[SharedState.CurrenvelroLia].Labels[i].Caption = SharedState.KeypadAlpha;
                                 SharedState.screens[SharedState.CurrenvelroLia].Labels[i].obj.Text = SharedState.KeypadAlpha;
                             }
@@ -63,6 +66,7 @@ namespace ElvaVia
                                 SharedState.KeypadAlpha = SharedState.screens[SharedState.CurrenvelroLia].LabelBox[i].Caption;
                                 KeypadForm keypadalphanumeric = new KeypadForm();
                                 keypadalphanumeric.ShowDialog();
+                                keypadalphanumeric.Dispose();
                                 SharedState.screens[SharedState.CurrenvelroLia].LabelBox[i].Caption = SharedState.KeypadAlpha;
                                 SharedState.screens[SharedState.CurrenvelroLia].LabelBox[i].obj.Text = SharedState.KeypadAlpha;
                             }
@@ -71,6 +75,7 @@ namespace ElvaVia
                                 SharedState.KeypadAlpha = SharedState.screens[SharedState.CurrenvelroLia].LabelBox[i].Caption;
                                 NumericKeypadForm numericKeypadForm = new NumericKeypadForm();
                                 numericKeypadForm.ShowDialog();
+                                numericKeypadForm.Dispose();
                                 SharedState.screens[SharedState.CurrenvelroLia].LabelBox[i].Caption = SharedState.KeypadAlpha;
                                 SharedState.screens[SharedState.CurrenvelroLia].LabelBox[i].obj.Text = SharedState.KeypadAlpha;
                             }

@@ -448,6 +448,7 @@ namespace ElvaVia
                 SC.KeypadAlpha = splitData[0];
                 KeypadForm keypadForm = new KeypadForm();
                 keypadForm.ShowDialog();
+                keypadForm.Dispose();
                 return SC.KeypadAlpha;
 
             }
@@ -456,6 +457,7 @@ namespace ElvaVia
                 SC.KeypadAlpha = splitData[0];
                 NumericKeypadForm NumkeypadForm = new NumericKeypadForm();
                 NumkeypadForm.ShowDialog();
+                NumkeypadForm.Dispose();
                 return SC.KeypadAlpha;
 
             }

@@ -43,13 +43,21 @@ namespace ElvaVia
 
         public void Stop()
         {
-            // The loop checks this flag only before waiting for the next connection, so Join
-            // returns once that wait has ended.
+            // The loop checks this flag only before waiting for the next connection, so a client
+            // connection that sends nothing ends a wait in progress, and Join returns.
             isRunning = false;
             Console.WriteLine("Stopping Named Pipe Server...");
 
             if (serverThread != null && serverThread.IsAlive)
             {
+                try
+                {
+                    using (NamedPipeClientStream client = new NamedPipeClientStream(".", pipeName))
+                        client.Connect(1000);
+                }
+                catch (TimeoutException)
+                {
+                }
                 serverThread.Join(); 
             }
             Console.WriteLine("Named Pipe Server stopped.");
@@ -72,6 +80,11 @@ namespace ElvaVia
 
                             string receivedMessage = reader.ReadLine();
                             Console.WriteLine("Received from client: " + receivedMessage);
+                            // A client that disconnects without sending yields null.
+                            if (receivedMessage == null)
+                            {
+                                continue;
+                            }
 
                             // A null reply means nothing is written; the client only sees the pipe
                             // close.

@@ -42,11 +42,21 @@ namespace ElvaVia
 
         public void Stop()
         {
+            // A client connection that sends nothing ends a wait for a connection in progress,
+            // so the loop sees the cleared flag and Join returns.
             isRunning = false;
             Console.WriteLine("Stopping Named Pipe Server...");
 
             if (serverThread != null && serverThread.IsAlive)
             {
+                try
+                {
+                    using (NamedPipeClientStream client = new NamedPipeClientStream(".", pipeName))
+                        client.Connect(1000);
+                }
+                catch (TimeoutException)
+                {
+                }
                 serverThread.Join();
             }
             Console.WriteLine("Named Pipe Server stopped.");
@@ -93,9 +103,10 @@ namespace ElvaVia
                             Form1 form = Application.OpenForms["Form1"] as Form1;
                             if (form != null)
                             {
-                                // Invoke runs the update on the UI thread and blocks until it
-                                // finishes, so messages appear in arrival order.
-                                form.Invoke(new MethodInvoker(() => {
+                                // BeginInvoke queues the update on the UI thread without
+                                // waiting, so a Stop called there cannot dead-lock with this
+                                // thread; queued updates still run in arrival order.
+                                form.BeginInvoke(new MethodInvoker(() => {
                                     form.UpdateRichTextBox2(updatedMessage);
                                 }));
                             }

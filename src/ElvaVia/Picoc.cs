@@ -35,10 +35,25 @@ namespace ElvaVia
                     StartInfo = startInfo
                 };
 
-                process.Start();
+                try
+                {
+                    process.Start();
+                }
+                catch (System.Exception ex)
+                {
+                    // A program that is missing or cannot be started is reported here instead of
+                    // ending the application from this thread.
+                    System.Console.WriteLine("Hata: " + ex.Message);
+                    process.Dispose();
+                    return;
+                }
+                // The error stream is read alongside the output, so a program that fills it
+                // before closing its output cannot block on a full pipe.
+                System.Threading.Tasks.Task<string> errorRead = process.StandardError.ReadToEndAsync();
                 string output = process.StandardOutput.ReadToEnd();
-                string error = process.StandardError.ReadToEnd();
+                string error = errorRead.Result;
                 process.WaitForExit();
+                process.Dispose();
                 Form1 form = Application.OpenForms["Form1"] as Form1;
                 if (form != null)
                 {

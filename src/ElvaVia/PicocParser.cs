@@ -273,6 +273,9 @@ namespace ElvaVia
                             case "PbS":
                                 commandToSent = String.Join(",", operandArray) + ",ProgressBarSet,,";
                                 break;
+                            case "ProgressBarGet":
+                                commandToSent = String.Join(",", operandArray) + "," + operation + ",,";
+                                break;
                             case "dateSet":
                                 commandToSent = String.Join(",", operandArray) + "," + operation + ",,";
                                 break;
@@ -1432,13 +1435,15 @@ namespace ElvaVia
                                             // 50 shows its left 50x100 pixels.
                                             Rectangle cropArea = new Rectangle(0, 0, SC.screens[ii].Images[jj].Width, SC.screens[ii].Images[jj].Height);
                                             // A new bitmap is made on each resize and the previous
-                                            // one is replaced on the control.
+                                            // one is replaced on the control and released, unless it
+                                            // is the source picture itself.
                                             Bitmap croppedImage = new Bitmap(cropArea.Width, cropArea.Height);
                                             using (Graphics g = Graphics.FromImage(croppedImage))
                                             {
                                                 g.DrawImage(originalImage, new Rectangle(0, 0, cropArea.Width, cropArea.Height), cropArea, GraphicsUnit.Pixel);
                                             }
 
+                                            if (SC.screens[ii].Images[jj].obj.Image != originalImage) SC.screens[ii].Images[jj].obj.Image.Dispose();
                                             SC.screens[ii].Images[jj].obj.Image = croppedImage;
 
 
@@ -1456,6 +1461,7 @@ namespace ElvaVia
                                             g.DrawImage(originalImage, new Rectangle(0, 0, cropArea.Width, cropArea.Height), cropArea, GraphicsUnit.Pixel);
                                         }
 
+                                        if (SC.screens[ii].Images[jj].obj.Image != originalImage) SC.screens[ii].Images[jj].obj.Image.Dispose();
                                         SC.screens[ii].Images[jj].obj.Image = croppedImage;
 
                                     }
@@ -1484,6 +1490,7 @@ namespace ElvaVia
                                                 g.DrawImage(originalImage, new Rectangle(0, 0, cropArea.Width, cropArea.Height), cropArea, GraphicsUnit.Pixel);
                                             }
 
+                                            if (SC.screens[ii].Images[jj].obj.Image != originalImage) SC.screens[ii].Images[jj].obj.Image.Dispose();
                                             SC.screens[ii].Images[jj].obj.Image = croppedImage;
 
 
@@ -1500,6 +1507,7 @@ namespace ElvaVia
                                             g.DrawImage(originalImage, new Rectangle(0, 0, cropArea.Width, cropArea.Height), cropArea, GraphicsUnit.Pixel);
                                         }
 
+                                        if (SC.screens[ii].Images[jj].obj.Image != originalImage) SC.screens[ii].Images[jj].obj.Image.Dispose();
                                         SC.screens[ii].Images[jj].obj.Image = croppedImage;
 
                                     }
@@ -1539,33 +1547,37 @@ namespace ElvaVia
                                     string imageNamePress = splitData[0] + "_press";
                                     // PushPullState 1 shows the "_press" companion and hides the
                                     // base image; any other value shows the base and hides the
-                                    // companion. These Visible writes do not go through Invoke.
-                                    if (SC.screens[ii].Images[jj].PushPullState == 1)
+                                    // companion. The Visible writes run on the UI thread through
+                                    // Invoke, as the other image setters do.
+                                    SC.screens[ii].Images[jj].obj.Invoke(new MethodInvoker(delegate
                                     {
-                                        SC.screens[ii].Images[jj].obj.Visible = false;
-                                        for (int i = 0; i < SC.screens[ii].ImagesCount; i++)
+                                        if (SC.screens[ii].Images[jj].PushPullState == 1)
                                         {
-                                            if (SC.screens[ii].Images[i].Name == imageNamePress)
+                                            SC.screens[ii].Images[jj].obj.Visible = false;
+                                            for (int i = 0; i < SC.screens[ii].ImagesCount; i++)
                                             {
-                                                SC.screens[ii].Images[i].obj.Visible = true;
+                                                if (SC.screens[ii].Images[i].Name == imageNamePress)
+                                                {
+                                                    SC.screens[ii].Images[i].obj.Visible = true;
+                                                }
+                                            }
+
+
+
+                                        }
+                                        else
+                                        {
+
+                                            SC.screens[ii].Images[jj].obj.Visible = true;
+                                            for (int i = 0; i < SC.screens[ii].ImagesCount; i++)
+                                            {
+                                                if (SC.screens[ii].Images[i].Name == imageNamePress)
+                                                {
+                                                    SC.screens[ii].Images[i].obj.Visible = false;
+                                                }
                                             }
                                         }
-
-
-
-                                    }
-                                    else
-                                    {
-
-                                        SC.screens[ii].Images[jj].obj.Visible = true;
-                                        for (int i = 0; i < SC.screens[ii].ImagesCount; i++)
-                                        {
-                                            if (SC.screens[ii].Images[i].Name == imageNamePress)
-                                            {
-                                                SC.screens[ii].Images[i].obj.Visible = false;
-                                            }
-                                        }
-                                    }
+                                    }));
                                 }
                             }
                             else if ("ImageGet" == splitData[3])

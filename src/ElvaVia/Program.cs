@@ -118,8 +118,10 @@ namespace ElvaVia
                             while (_serialPort.BytesToRead > 0)
                             {
                                 byte[] data = new byte[_serialPort.BytesToRead];
-                                lenght = lenght + _serialPort.Read(data, 0, data.Length);
-                                allData.AddRange(data.Take(lenght));
+                                // Only the bytes this read filled are kept; lenght counts them all.
+                                int readCount = _serialPort.Read(data, 0, data.Length);
+                                lenght = lenght + readCount;
+                                allData.AddRange(data.Take(readCount));
                                 gelenHex = BitConverter.ToString(allData.ToArray()).Replace("-", "");
                                 Task.Delay(50).Wait();
                             }
@@ -127,14 +129,18 @@ namespace ElvaVia
                             if (!string.IsNullOrEmpty(gelenHex))
                             {
                                 _dataReceivedCallback?.Invoke(gelenHex);
-                                SC.ReceivedByteLenght = lenght;                                
+                                // The data is stored before its length, which Wait4Data polls.
                                 SC.ReceivedByteData = allData;
+                                SC.ReceivedByteLenght = lenght;                                
                             }
                         }
                     }
                     catch (Exception ex)
                     {
+                        // A port that fails, such as a device unplugged, ends the loop instead of
+                        // failing again at once; Open starts it again.
                         Console.WriteLine("Error: " + ex.Message);
+                        _continueReceiving = false;
                     }
                 }
             });

@@ -72,18 +72,27 @@ namespace ElvaVia
             try
             {
                 // Veri alma
+                // The client shuts down its sending side after the whole text, so reading until
+                // then keeps a text longer than the buffer, or sent in several segments, whole.
+                // Text travels as UTF-8 both ways, so Turkish letters stay as they are.
                 byte[] buffer = new byte[1024];
-                int bytesRead = clientSocket.Receive(buffer);
-                string dataReceived = Encoding.ASCII.GetString(buffer, 0, bytesRead);
+                System.IO.MemoryStream received = new System.IO.MemoryStream();
+                int bytesRead;
+                while ((bytesRead = clientSocket.Receive(buffer)) > 0)
+                    received.Write(buffer, 0, bytesRead);
+                string dataReceived = Encoding.UTF8.GetString(received.ToArray());
 
                 string result = PicocParser.PicocParse(dataReceived);
 
                 // Gönderilecek mesajı oluştur
                 if (result != null)
                 {
-                    byte[] messageBytes = Encoding.ASCII.GetBytes(result);
+                    byte[] messageBytes = Encoding.UTF8.GetBytes(result);
                     clientSocket.Send(messageBytes);  // Mesajı istemciye gönder
                 }
+                // A client that has reset the connection makes Shutdown throw, so it is called
+                // here, where the error is caught.
+                clientSocket.Shutdown(SocketShutdown.Both);
             }
             catch (Exception ex)
             {
@@ -91,7 +100,6 @@ namespace ElvaVia
             }
             finally
             {
-                clientSocket.Shutdown(SocketShutdown.Both);
                 clientSocket.Close();
             }
         }

@@ -77,9 +77,14 @@ namespace ElvaVia
             try
             {
                 // Veri alımı
+                // The whole text, until the client shuts down its sending side, read as UTF-8,
+                // so long output and Turkish letters arrive as printed.
                 byte[] buffer = new byte[1024];
-                int bytesRead = clientSocket.Receive(buffer);
-                string dataReceived = Encoding.ASCII.GetString(buffer, 0, bytesRead);
+                System.IO.MemoryStream received = new System.IO.MemoryStream();
+                int bytesRead;
+                while ((bytesRead = clientSocket.Receive(buffer)) > 0)
+                    received.Write(buffer, 0, bytesRead);
+                string dataReceived = Encoding.UTF8.GetString(received.ToArray());
 
                 Form1 form = Application.OpenForms["Form1"] as Form1;
                 if (form != null)
@@ -89,6 +94,8 @@ namespace ElvaVia
                         form.UpdateRichTextBox2(dataReceived); // Metni RichTextBox'a ekliyoruz
                     }));
                 }
+                // Shutdown throws for a connection the client has reset, so it stays inside the try.
+                clientSocket.Shutdown(SocketShutdown.Both);
             }
             catch (Exception ex)
             {
@@ -97,7 +104,6 @@ namespace ElvaVia
             finally
             {
                 // Bağlantıyı kapat
-                clientSocket.Shutdown(SocketShutdown.Both);
                 clientSocket.Close();
             }
         }

@@ -145,6 +145,7 @@ PICOC_OP3(ShapeSet, "ShapeSet")
 PICOC_OP3(ShapeGet, "ShapeGet")
 PICOC_OP3(ProgressBarSet, "ProgressBarSet")
 PICOC_OP3(PbS, "ProgressBarSet")
+PICOC_OP3(ProgressBarGet, "ProgressBarGet")
 PICOC_OP3(dateSet, "dateSet")
 PICOC_OP3(ListWheelGet, "ListWheelGet")
 PICOC_OP3(ListWheelSet, "ListWheelSet")
@@ -168,7 +169,6 @@ char *WriteSingleRegister(int id, int address, int value) { return picoc_cmd("%d
 char *WriteMultipleCoils(int id, int start, int value) { return picoc_cmd("%d,%d,,WriteMultipleCoils,%d,", id, start, value); }
 char *DrawScreen(void) { return picoc_cmd(",,,DrawScreen,,"); }
 char *uartDataGet(void) { return picoc_cmd(",,,uartDataGet,,"); }
-char *ProgressBarGet(char *name, char *property) { return picoc_cmd3(name, property, "", "ProgressBarGet"); }
 char *LocalIntVarSet(char *name, int value) { return picoc_cmd("%s,%d,,LocalIntVarSet,,", name, value); }
 PICOC_OP1(LocalIntVarGet, "LocalIntVarGet")
 char *LocalStdVarSet(char *name, char *value) { return picoc_cmd("%s,%s,,LocalStdVarSet,,", name, value); }

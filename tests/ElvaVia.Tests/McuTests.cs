@@ -76,18 +76,31 @@ namespace ElvaVia.Tests
         [Fact]
         public void ArduinoReqIsAnsweredAndThenTouchesAndPrintfGoToTheBoard()
         {
-            board.Open();
-            board.Write("ArduinoReq()");
-            Assert.Equal(new byte[] { 101, 28 }, ReadFromSimulator(2));
-            Assert.Equal(1, SharedState.Mode);
+            // In Mode 1 the timer scripts' VarGet answers go to the board too, so the timers
+            // are stopped, and their last runs let finish, while the board reads.
+            sim.Parse("Timer1,ENABLE,0,TimerSet,,");
+            sim.Parse("GTimer1,ENABLE,0,TimerSet,,");
+            Thread.Sleep(1500);
+            try
+            {
+                board.Open();
+                board.Write("ArduinoReq()");
+                Assert.Equal(new byte[] { 101, 28 }, ReadFromSimulator(2));
+                Assert.Equal(1, SharedState.Mode);
 
-            var button = sim.Current.Buttons[2];
-            sim.OnUi(() => button.Obj.DynamicButton_MouseDown(button.btn, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
-            Assert.Equal(new byte[] { 101, 1, (byte)'N', (byte)'e', (byte)'x', (byte)'t', (byte)'\n' }, ReadFromSimulator(7));
+                var button = sim.Current.Buttons[2];
+                sim.OnUi(() => button.Obj.DynamicButton_MouseDown(button.btn, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+                Assert.Equal(new byte[] { 101, 1, (byte)'N', (byte)'e', (byte)'x', (byte)'t', (byte)'\n' }, ReadFromSimulator(7));
 
-            using (var client = new System.Net.Sockets.TcpClient("127.0.0.1", 8891))
-                client.GetStream().Write(new byte[] { (byte)'h', (byte)'i' }, 0, 2);
-            Assert.Equal("hi", System.Text.Encoding.ASCII.GetString(ReadFromSimulator(2)));
+                using (var client = new System.Net.Sockets.TcpClient("127.0.0.1", 8891))
+                    client.GetStream().Write(new byte[] { (byte)'h', (byte)'i' }, 0, 2);
+                Assert.Equal("hi", System.Text.Encoding.ASCII.GetString(ReadFromSimulator(2)));
+            }
+            finally
+            {
+                sim.Parse("Timer1,ENABLE,1,TimerSet,,");
+                sim.Parse("GTimer1,ENABLE,1,TimerSet,,");
+            }
         }
 
         [Fact]

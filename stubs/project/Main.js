@@ -9,7 +9,7 @@
 {"Label":{"OwnerScreen":"Main","Name":"Label2","Left":10,"Top":90,"Caption":"Type","Keyboard":"Alpha Numeric","FontHandle":14,"Font_Color":16776960,"Center":1,"Visible":1,"Active":1,"Static":0,"Order":6}},
 {"LabelBox":{"OwnerScreen":"Main","Name":"LabelBox1","Left":120,"Top":60,"Width":100,"Height":30,"Caption":"42","Keyboard":"Numeric","FontHandle":14,"Font_Color":65535,"Center":1,"Visible":1,"Active":1,"Static":0,"Order":7}},
 {"LabelBox":{"OwnerScreen":"Main","Name":"LabelBox2","Left":120,"Top":95,"Width":100,"Height":30,"Caption":"Name","Keyboard":"Alpha Numeric","FontHandle":14,"Font_Color":65535,"Center":0,"Visible":1,"Active":1,"Static":0,"Order":8}},
-{"EShape":{"OwnerScreen":"Main","Name":"Shape1","Left":400,"Top":60,"Width":60,"Height":40,"Visible":1,"Active":1,"Order":0,"OnDown":"shape_down.c","OnUp":"shape_up.c"}},
+{"EShape":{"OwnerScreen":"Main","Name":"Shape1","Left":320,"Top":40,"Width":140,"Height":60,"Visible":1,"Active":1,"Order":0,"OnDown":"shape_down.c","OnUp":"shape_up.c"}},
 {"EToggle":{"OwnerScreen":"Main","Name":"Toggle1","Left":10,"Top":130,"Width":80,"Height":30,"Static":0,"State":0,"StateOffCaption":"OFF","StateOnCaption":"ON","FontName":"Roboto","FontSize":10,"Font_Color":16777215,"Visible":1,"Active":1,"Color":16777215,"Press_Color":0,"Type":"0","BackGroundColorOn":65280,"BackGroundColorOff":8421504,"Flat":0,"Order":10,"OnPress":"toggle.c"}},
 {"EveSlider":{"OwnerScreen":"Main","Name":"Slider1","Direction":"horizontal","Left":100,"Top":135,"Width":150,"Height":20,"Value":30,"Visible":1,"Static":0,"Active":1,"Color":255,"Press_Color":0,"BackGround_Color":8421504,"Thumb_Color":16777215,"Range":100,"Flat":0,"Order":11}},
 {"EveProgressBar":{"OwnerScreen":"Main","Name":"Progress1","Left":260,"Top":135,"Width":150,"Height":20,"Value":40,"Visible":1,"Static":0,"Color":65280,"BackGround_Color":4210752,"Range":100,"Flat":1,"Order":12,"Style":"0","direction":"0","Font_Color":16777215,"FontSize":8,"BorderColor":16777215,"BorderSize":1}},
@@ -17,6 +17,7 @@
 {"EveGauge":{"OwnerScreen":"Main","Name":"Gauge1","Left":120,"Top":170,"Static":0,"Width":100,"Height":100,"Value":25,"Pen_Color":16777215,"Visible":1,"Active":1,"Opacity":255,"NeedleCenterColor":16711680,"NeedleCenterSize":8,"NeedleX":50,"NeedleY":50,"NeedleHeight":40,"NeedleWidth":3,"MaxValue":100,"MinValue":0,"AngleStart":135,"AngleEnd":405,"NoPointer":0,"NoBackGround":0,"Order":14,"BackImage":""}},
 {"ListView":{"OwnerScreen":"Main","Name":"List1","Left":230,"Top":170,"Enabled":1,"Visible":1,"Header_BackGround_Color":255,"Header_Font_Color":16777215,"Caption":"","Header_Font_Size":9,"Header_Height":20,"Header_List":"No^Name","Header_List_Size":"40^150","Header_Type":"","Grid_Vis":1,"Enable_Motion":0,"Grid_Font":"Roboto","Grid_Font_Size":9,"Grid_Font_Color":0,"BackGround_Color":16777215,"Selected_Item_Color":65535,"List_File":"table.txt","Enable_Sort":1,"Width":240,"Height":110,"Order":15}},
 {"Timer":{"name":"Timer1","Interval":300,"Enable":"1","event":"timer1.c"}},
+{"Timer":{"name":"Timer2","Interval":1000,"Enable":"0","event":"timer1.c"}},
 {"PicocVariable":{"Name":"Counter","Data1":"","Data2":"5","Type":"1"}},
 {"PicocVariable":{"Name":"Ratio","Data1":"","Data2":"1.5","Type":"2"}},
 {"PicocVariable":{"Name":"Title","Data1":"Main","Data2":"","Type":"0"}}

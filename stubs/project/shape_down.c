@@ -1,1 +1,2 @@
 LabelSets("Label1", "Shape");
+printf("Shape down\n");

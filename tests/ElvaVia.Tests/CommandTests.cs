@@ -60,7 +60,7 @@ namespace ElvaVia.Tests
             sim.Typed("LabelSets(Label1,\"quoted\");");
             Assert.Equal("quoted", sim.Current.Labels[0].Caption);
             sim.Typed("ProgressBarSeti(Progress1,55);");
-            Assert.Equal("55", sim.Parse("Progress1,VALUE,,ProgressBarGet,,"));
+            Assert.Equal("55", sim.Typed("ProgressBarGet(Progress1,value,x);"));
             // Four operands: the fourth travels in field 4.
             sim.Typed("ListViewSetXY(List1,0,1,Omega);");
             Assert.Equal("Omega", sim.Typed("ListViewGetXY(List1,0,1,buf);"));

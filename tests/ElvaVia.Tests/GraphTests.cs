@@ -45,6 +45,17 @@ namespace ElvaVia.Tests
             Assert.Equal(System.Drawing.Color.Blue.ToArgb(), sim.OnUi(() => sim.Current.Graph[0].Obj.chart1.Series[0].Color.ToArgb()));
             sim.Show("Second");
             Assert.Equal("1", P("Graph1,VISIBLE,,GraphGet,,"));
+            // A grid hidden and shown again draws its major lines.
+            sim.OnUi(() =>
+            {
+                var graph = sim.Current.Graph[0].Obj;
+                graph.GridVisible = false;
+                graph.RefreshGraphSettings();
+                graph.GridVisible = true;
+                graph.RefreshGraphSettings();
+                Assert.True(graph.chart1.ChartAreas["ChartArea1"].AxisX.MajorGrid.Enabled);
+                Assert.True(graph.chart1.ChartAreas["ChartArea1"].AxisY.MajorGrid.Enabled);
+            });
         }
     }
 }

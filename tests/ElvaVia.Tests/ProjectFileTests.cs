@@ -44,8 +44,21 @@ namespace ElvaVia.Tests
             Assert.Single(settings);
         }
 
-        static void Call(object target, string method) =>
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, null);
+        [Fact]
+        public void WithoutOpenFirsvelroLiaTheLogoLeadsToTheFirstScreen()
+        {
+            // This form read no options.ini, so no start screen is named.
+            sim.OnUi(() =>
+            {
+                using (var form = new Form1())
+                    Call(form, "timerStartup_Tick", null, System.EventArgs.Empty);
+            });
+            Assert.Equal("logo", sim.Current.Name);
+            sim.Show("Main");
+        }
+
+        static void Call(object target, string method, params object[] args) =>
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args.Length == 0 ? null : args);
 
         static object Field(object target, string field) =>
             target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);

@@ -22,6 +22,15 @@ namespace ElvaVia.Tests
         public void OnStartPrintfReachesSimulatorReturn()
         {
             SimulatorFixture.WaitFor(() => sim.SimulatorReturn().Contains("Main OnStart, title 0,Main"));
+            // A long text with Turkish letters arrives whole.
+            string text = new string('x', 1500) + " Sıcaklık\n";
+            using (var client = new System.Net.Sockets.TcpClient("127.0.0.1", 8891))
+            {
+                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text);
+                client.GetStream().Write(bytes, 0, bytes.Length);
+            }
+            SimulatorFixture.WaitFor(() => sim.SimulatorReturn().Contains(text));
+            Assert.Null(SimulatorFixture.ResetConnection(8891));
         }
 
         [Fact]
@@ -38,6 +47,13 @@ namespace ElvaVia.Tests
         [Fact]
         public void LocalTimerRunsItsScriptUntilTimerSetStopsIt()
         {
+            // A tick of Timer2's form timer counts toward Timer2 alone.
+            sim.OnUi(() =>
+            {
+                int count = sim.Current.Timers[0].count;
+                typeof(System.Windows.Forms.Timer).GetMethod("OnTick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(sim.Current.Timers[1].obj, new object[] { EventArgs.Empty });
+                Assert.Equal(count, sim.Current.Timers[0].count);
+            });
             int start = Counter();
             SimulatorFixture.WaitFor(() => Counter() >= start + 2);
             sim.Parse("Timer1,ENABLE,FALSE,TimerSet,,");
@@ -54,6 +70,12 @@ namespace ElvaVia.Tests
         {
             SimulatorFixture.Send("Button1,TEXT,Hey,ButtonSet,,");
             Assert.Equal("Hey", SimulatorFixture.Send("Button1,TEXT,,ButtonGet,,"));
+            // A command longer than one read, with Turkish letters, is read whole both ways.
+            string caption = new string('x', 1100) + "Sıcaklık";
+            SimulatorFixture.Send("Button1,TEXT," + caption + ",ButtonSet,,");
+            Assert.Equal(caption, SimulatorFixture.Send("Button1,TEXT,,ButtonGet,,"));
+            // A client that resets its connection does not end the program.
+            Assert.Null(SimulatorFixture.ResetConnection(8888));
         }
 
         [Fact]
@@ -87,7 +109,8 @@ namespace ElvaVia.Tests
             SimulatorFixture.WaitFor(() => (bool)keypad.Invoke(new Func<bool>(() => keypad.Visible)));
             foreach (string key in keys)
                 keypad.Invoke(new Action(() => keypad.Controls.OfType<Button>().First(b => b.Text == key).PerformClick()));
-            SimulatorFixture.WaitFor(() => sim.OnUi(() => !Application.OpenForms.Cast<Form>().Contains(keypad)));
+            // The closed keypad is disposed, not left holding its window.
+            SimulatorFixture.WaitFor(() => sim.OnUi(() => keypad.IsDisposed));
         }
     }
 }

@@ -76,6 +76,9 @@ namespace ElvaVia.Tests
         public void Raise(Control control, string method, EventArgs args) => OnUi(() =>
             control.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args }));
 
+        /// <summary>A left-button mouse event at (x, y) of the control it is raised on.</summary>
+        public static MouseEventArgs At(int x, int y, int delta = 0) => new MouseEventArgs(MouseButtons.Left, 1, x, y, delta);
+
         /// <summary>Runs a command through PicocParse on the UI thread, as the typed commands do.</summary>
         public string Parse(string command) => OnUi(() => PicocParser.PicocParse(command));
 
@@ -112,11 +115,31 @@ namespace ElvaVia.Tests
             using (var client = new TcpClient("127.0.0.1", 8888))
             {
                 var stream = client.GetStream();
-                byte[] bytes = Encoding.ASCII.GetBytes(command);
+                byte[] bytes = Encoding.UTF8.GetBytes(command);
                 stream.Write(bytes, 0, bytes.Length);
                 client.Client.Shutdown(SocketShutdown.Send);
-                return new StreamReader(stream, Encoding.ASCII).ReadToEnd();
+                return new StreamReader(stream, Encoding.UTF8).ReadToEnd();
             }
+        }
+
+        /// <summary>
+        /// Connects to a server, sends a byte and resets the connection; returns the unhandled
+        /// error that followed, which would end the program, or null.
+        /// </summary>
+        public static object ResetConnection(int port)
+        {
+            object unhandled = null;
+            UnhandledExceptionEventHandler seen = (s, e) => unhandled = e.ExceptionObject;
+            AppDomain.CurrentDomain.UnhandledException += seen;
+            using (var client = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+            {
+                client.LingerState = new LingerOption(true, 0);
+                client.Connect("127.0.0.1", port);
+                client.Send(new byte[] { (byte)'x' });
+            }
+            Thread.Sleep(500);
+            AppDomain.CurrentDomain.UnhandledException -= seen;
+            return unhandled;
         }
 
         public static void WaitFor(Func<bool> condition, int milliseconds = 8000,

@@ -1,3 +1,6 @@
+using System;
+using System.Drawing;
+using System.Linq;
 using ElvaVia;
 using Xunit;
 
@@ -62,15 +65,23 @@ namespace ElvaVia.Tests
             Assert.Equal("0", P("Image2,VISIBLE,,ImageGet,,"));
             P("Image2,LEFT,300,ImageSet,,");
             Assert.Equal("300", P("Image2,LEFT,,ImageGet,,"));
+            // A resize crops a new picture from the source and releases the crop it replaces.
+            P("Image2,WIDTH,8,ImageSet,,");
+            var crop = sim.OnUi(() => sim.Current.Images[1].obj.Image);
+            P("Image2,WIDTH,16,ImageSet,,");
+            sim.OnUi(() => Assert.Throws<ArgumentException>(() => crop.Width));
+            Assert.Equal(16, sim.OnUi(() => sim.Current.Images[1].originalImage.Width));
 
             P("Shape1,LEFT,20,ShapeSet,,");
             Assert.Equal("20", P("Shape1,LEFT,,ShapeGet,,"));
             // A screen change does not restore shapes.
-            P("Shape1,LEFT,400,ShapeSet,,");
+            P("Shape1,LEFT,320,ShapeSet,,");
 
             P("Toggle1,STATE,1,ToggleSet,,");
             Assert.Equal("1", P("Toggle1,STATE,,ToggleGet,,"));
             Assert.True(sim.Current.Toggles[0].Obj.isOn);
+            // A toggle stored on draws its knob on.
+            Assert.True(sim.OnUi(() => new ToggleSwitch(new velrolia.TToggle { Width = 80, Height = 30, State = 1 }, null, null).isOn));
         }
 
         [Fact]
@@ -83,12 +94,33 @@ namespace ElvaVia.Tests
 
             P("Progress1,VALUE,65,ProgressBarSet,,");
             Assert.Equal(65, sim.OnUi(() => sim.Current.EveProgressBars[0].Obj.Value));
+            // An empty vertical rounded bar shows no fill.
+            sim.OnUi(() =>
+            {
+                var bar = new RoundedProgressBar { Size = new Size(40, 150), Style = "Rounded", Value = 0, FillColor = Color.Lime };
+                using (var shot = new Bitmap(40, 150))
+                {
+                    bar.DrawToBitmap(shot, new Rectangle(0, 0, 40, 150));
+                    Assert.DoesNotContain(Enumerable.Range(0, 40 * 150).Select(p => shot.GetPixel(p % 40, p / 40)), c => c.G > 200 && c.R < 50);
+                }
+            });
 
             P("Gauge1,VALUE,60,GaugeSet,,");
             Assert.Equal("60", P("Gauge1,VALUE,,GaugeGet,,"));
 
             P("Wheel1,VALUE,Cherry,ListWheelSet,,");
             Assert.Equal("Cherry", P("Wheel1,SVALUE,,ListWheelGet,,"));
+            // A wheel whose list was set to null stays blank when set or scrolled down, and its
+            // bold middle label is as tall as its font.
+            sim.OnUi(() =>
+            {
+                var wheel = new ListWheelControl();
+                Assert.True(wheel.Controls[1].Height >= wheel.Controls[1].Font.Height);
+                wheel.Items = null;
+                wheel.ManuelSet("Cherry");
+                sim.Raise(wheel.Controls[2], "OnClick", EventArgs.Empty);
+                Assert.Equal("", wheel.Controls[1].Text);
+            });
         }
 
         [Fact]
@@ -109,6 +141,18 @@ namespace ElvaVia.Tests
                 Assert.Equal("Delta", P("List1,0,1,ListViewGetXY,,"));
                 P("List1,,0,ListViewDeleteX,,");
                 Assert.Equal("Epsilon", P("List1,0,1,ListViewGetXY,,"));
+                // A table without rows scrolls nowhere, and before any row is chosen, deleting the
+                // selected row reports that none is.
+                sim.OnUi(() =>
+                {
+                    var table = new TableUserControl();
+                    table.ScrollDataGridView(1);
+                    table.dataGridView.Columns.Add("No", "No");
+                    table.AddRowFromString("1");
+                    int rows = table.dataGridView.Rows.Count;
+                    Assert.Throws<InvalidOperationException>(() => table.RemoveSelectedRow());
+                    Assert.Equal(rows, table.dataGridView.Rows.Count);
+                });
             }
             finally
             {

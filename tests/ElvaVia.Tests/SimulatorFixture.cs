@@ -76,9 +76,6 @@ namespace ElvaVia.Tests
         public void Raise(Control control, string method, EventArgs args) => OnUi(() =>
             control.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args }));
 
-        /// <summary>A left-button mouse event at (x, y) of the control it is raised on.</summary>
-        public static MouseEventArgs At(int x, int y, int delta = 0) => new MouseEventArgs(MouseButtons.Left, 1, x, y, delta);
-
         /// <summary>Runs a command through PicocParse on the UI thread, as the typed commands do.</summary>
         public string Parse(string command) => OnUi(() => PicocParser.PicocParse(command));
 

@@ -13,24 +13,26 @@ namespace ElvaVia.Tests
         readonly SimulatorFixture sim;
         public TouchTests(SimulatorFixture sim) { this.sim = sim; sim.Show("Main"); }
 
+        static MouseEventArgs At(int x, int y, int delta = 0) => new MouseEventArgs(MouseButtons.Left, 1, x, y, delta);
+
         [Fact]
         public void ImagePressAndShapeTouchAreaRunTheirScripts()
         {
             var icon = sim.Current.Images[1].obj;
-            sim.Raise(icon, "OnMouseDown", SimulatorFixture.At(2, 2));
+            sim.Raise(icon, "OnMouseDown", At(2, 2));
             SimulatorFixture.WaitFor(() => sim.OnUi(() => sim.Current.EveProgressBars[0].Obj.Value) == 80);
 
             // The shape lies over (320,40)-(459,99) under the background picture and the Next
             // button's corner, which hand a press and a release there to the shape, once each.
             sim.OnUi(() => sim.Control<RichTextBox>("richTextBox2").Clear());
             var back = sim.Current.Images[0].obj;
-            var at = sim.OnUi(() => SimulatorFixture.At(430 - back.Left, 80 - back.Top));
+            var at = sim.OnUi(() => At(430 - back.Left, 80 - back.Top));
             sim.Raise(back, "OnMouseDown", at);
             SimulatorFixture.WaitFor(() => sim.OnUi(() => sim.Current.Labels[0].obj.Text) == "Shape");
             sim.Raise(back, "OnMouseUp", at);
             var next = sim.Current.Buttons[2];
-            sim.OnUi(() => next.Obj.DynamicButton_MouseDown(next.btn, SimulatorFixture.At(95, 35)));
-            sim.OnUi(() => next.Obj.DynamicButton_MouseUp(next.btn, SimulatorFixture.At(95, 35)));
+            sim.OnUi(() => next.Obj.DynamicButton_MouseDown(next.btn, At(95, 35)));
+            sim.OnUi(() => next.Obj.DynamicButton_MouseUp(next.btn, At(95, 35)));
             SimulatorFixture.WaitFor(() => Count("Shape up") >= 2);
             System.Threading.Thread.Sleep(1500);
             Assert.Equal(2, Count("Shape down"));
@@ -38,7 +40,7 @@ namespace ElvaVia.Tests
             Assert.Equal("Main", sim.Current.Name);
 
             // A toggle image without a "_press" twin stays shown when pressed.
-            sim.OnUi(() => new ImageObject { PushPull = 1 }.ImageObject_MouseDown(icon, SimulatorFixture.At(2, 2)));
+            sim.OnUi(() => new ImageObject { PushPull = 1 }.ImageObject_MouseDown(icon, At(2, 2)));
             Assert.True(sim.OnUi(() => icon.Visible));
             sim.Parse("Image2,PUSHPULL,0,ImageSet,,");
         }
@@ -61,18 +63,18 @@ namespace ElvaVia.Tests
         {
             var slider = sim.Current.EveSliders[0].Obj;
             var thumb = sim.OnUi(() => slider.Controls[0]);
-            sim.Raise(thumb, "OnMouseDown", SimulatorFixture.At(5, 5));
-            sim.Raise(thumb, "OnMouseMove", SimulatorFixture.At(90, 5));
-            sim.Raise(thumb, "OnMouseUp", SimulatorFixture.At(90, 5));
+            sim.Raise(thumb, "OnMouseDown", At(5, 5));
+            sim.Raise(thumb, "OnMouseMove", At(90, 5));
+            sim.Raise(thumb, "OnMouseUp", At(90, 5));
             Assert.True(sim.OnUi(() => slider.Value) > 30);
             Assert.Equal(sim.OnUi(() => slider.Value).ToString(), sim.Parse("Slider1,VALUE,,SliderGet,,"));
 
             // Set to its Range, the thumb stays at the drag limit when dragged in place.
             sim.OnUi(() => slider.Value = 100);
             int left = sim.OnUi(() => thumb.Left);
-            sim.Raise(thumb, "OnMouseDown", SimulatorFixture.At(10, 10));
-            sim.Raise(thumb, "OnMouseMove", SimulatorFixture.At(10, 10));
-            sim.Raise(thumb, "OnMouseUp", SimulatorFixture.At(10, 10));
+            sim.Raise(thumb, "OnMouseDown", At(10, 10));
+            sim.Raise(thumb, "OnMouseMove", At(10, 10));
+            sim.Raise(thumb, "OnMouseUp", At(10, 10));
             Assert.Equal(left, sim.OnUi(() => thumb.Left));
             Assert.Equal(100, sim.OnUi(() => slider.Value));
 
@@ -85,8 +87,8 @@ namespace ElvaVia.Tests
                 vertical.Value = 70;
                 Assert.Equal(70, vertical.Value);
                 Assert.Equal(120 * 30 / 100, verticalThumb.Top);
-                sim.Raise(verticalThumb, "OnMouseDown", SimulatorFixture.At(10, 10));
-                sim.Raise(verticalThumb, "OnMouseMove", SimulatorFixture.At(10, 30));
+                sim.Raise(verticalThumb, "OnMouseDown", At(10, 10));
+                sim.Raise(verticalThumb, "OnMouseMove", At(10, 30));
                 Assert.Equal(56, verticalThumb.Top);
                 Assert.Equal(100 - 56 * 100 / 120, vertical.Value);
             });
@@ -96,7 +98,7 @@ namespace ElvaVia.Tests
         public void ListWheelScrollAndListViewRowClickSelectTheirItems()
         {
             var wheel = sim.Current.ListWheel[0].Obj;
-            sim.Raise(wheel, "OnMouseWheel", SimulatorFixture.At(5, 5, -120));
+            sim.Raise(wheel, "OnMouseWheel", At(5, 5, -120));
             Assert.Equal("Banana", sim.Parse("Wheel1,VALUE,,ListWheelGet,,"));
 
             var grid = sim.Current.ListView[0].Obj.dataGridView;

@@ -149,8 +149,8 @@ namespace ElvaVia
                     // non-ASCII character of the name into '?'.
                     if (SC.Mode == 1)
                     {
-                        byte sendID = (byte)101;
-                        byte messageType = (byte)0x01;
+                        byte sendID = 101;
+                        byte messageType = 0x01;
                         string buttonName = SC.screens[SC.CurrenvelroLia].Buttons[i].Name;
                         string terminator = "\n";
                         byte[] dataBytes = utils.CombineBytes(new byte[] { sendID, messageType}, System.Text.Encoding.ASCII.GetBytes(buttonName), System.Text.Encoding.ASCII.GetBytes(terminator));
@@ -252,10 +252,10 @@ namespace ElvaVia
 
                         if (SC.Mode == 1)
                         {
-                            byte sendID = (byte)101;
+                            byte sendID = 101;
                             // Message type 0x02 marks a release. The layout is otherwise the same
                             // as the press frame: 101, the type, the ASCII name, then '\n'.
-                            byte messageType = (byte)0x02;
+                            byte messageType = 0x02;
                             string buttonName = SC.screens[SC.CurrenvelroLia].Buttons[i].Name;
                             string terminator = "\n";
                             byte[] dataBytes = utils.CombineBytes(new byte[] { sendID, messageType }, System.Text.Encoding.ASCII.GetBytes(buttonName), System.Text.Encoding.ASCII.GetBytes(terminator));

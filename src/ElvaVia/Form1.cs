@@ -400,7 +400,7 @@ namespace ElvaVia
                         // place. ChangeScreenSet shows one and hides the rest.
                         SC.screens[j].workSpace = new Panel
                         {
-                            Size = new System.Drawing.Size((int)SC.screens[j].Width, (int)SC.screens[j].Height),
+                            Size = new System.Drawing.Size(SC.screens[j].Width, SC.screens[j].Height),
                             Location = new System.Drawing.Point(12, 12),
                             BackColor = Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.screens[j].Color))),
                         };
@@ -481,16 +481,14 @@ namespace ElvaVia
                     if (control.Button != null)
                     {
 
-                        // Positions arrive as numbers and are cast to int, so fractions are
-                        // dropped: 10.9 becomes 10.
                         SC.screens[j].Buttons[SC.screens[j].ButtonsCount] = new velrolia.TButton()
                         {
                             OwnerScreen = control.Button.OwnerScreen,
                             Name = control.Button.Name,
-                            Left = (int)control.Button.Left,
-                            Top = (int)control.Button.Top,
-                            Width = (int)control.Button.Width,
-                            Height = (int)control.Button.Height,
+                            Left = control.Button.Left,
+                            Top = control.Button.Top,
+                            Width = control.Button.Width,
+                            Height = control.Button.Height,
                             Center = control.Button.Center,
                             Caption = control.Button.Caption,
                             FontName = control.Button.FontName,
@@ -522,10 +520,10 @@ namespace ElvaVia
                         {
                             OwnerScreen = control.Button.OwnerScreen,
                             Name = control.Button.Name,
-                            Left = (int)control.Button.Left,
-                            Top = (int)control.Button.Top,
-                            Width = (int)control.Button.Width,
-                            Height = (int)control.Button.Height,
+                            Left = control.Button.Left,
+                            Top = control.Button.Top,
+                            Width = control.Button.Width,
+                            Height = control.Button.Height,
                             Center = control.Button.Center,
                             Caption = control.Button.Caption,
                             FontName = control.Button.FontName,
@@ -560,8 +558,8 @@ namespace ElvaVia
                         {
                             OwnerScreen = control.Label.OwnerScreen,
                             Name = control.Label.Name,
-                            Left = (int)control.Label.Left,
-                            Top = (int)control.Label.Top,
+                            Left = control.Label.Left,
+                            Top = control.Label.Top,
                             Caption = control.Label.Caption,
                             Center = control.Label.Center,
                             Keyboard = control.Label.Keyboard,
@@ -580,8 +578,8 @@ namespace ElvaVia
                         {
                             OwnerScreen = control.Label.OwnerScreen,
                             Name = control.Label.Name,
-                            Left = (int)control.Label.Left,
-                            Top = (int)control.Label.Top,
+                            Left = control.Label.Left,
+                            Top = control.Label.Top,
                             Caption = control.Label.Caption,
                             Center = control.Label.Center,
                             Keyboard = control.Label.Keyboard,
@@ -603,8 +601,8 @@ namespace ElvaVia
                         {
                             OwnerScreen = control.LabelBox.OwnerScreen,
                             Name = control.LabelBox.Name,
-                            Left = (int)control.LabelBox.Left,
-                            Top = (int)control.LabelBox.Top,
+                            Left = control.LabelBox.Left,
+                            Top = control.LabelBox.Top,
                             Width = control.LabelBox.Width,
                             Height = control.LabelBox.Height,
                             Caption = control.LabelBox.Caption,
@@ -625,8 +623,8 @@ namespace ElvaVia
                         {
                             OwnerScreen = control.LabelBox.OwnerScreen,
                             Name = control.LabelBox.Name,
-                            Left = (int)control.LabelBox.Left,
-                            Top = (int)control.LabelBox.Top,
+                            Left = control.LabelBox.Left,
+                            Top = control.LabelBox.Top,
                             Width = control.LabelBox.Width,
                             Height = control.LabelBox.Height,
                             Caption = control.LabelBox.Caption,
@@ -650,8 +648,8 @@ namespace ElvaVia
                         {
                             OwnerScreen = control.Image.OwnerScreen,
                             Name = control.Image.Name,
-                            Left = (int)control.Image.Left,
-                            Top = (int)control.Image.Top,
+                            Left = control.Image.Left,
+                            Top = control.Image.Top,
                             Width = control.Image.Width,
                             Height = control.Image.Height,
                             ActiveObject = control.Image.Active,
@@ -673,8 +671,8 @@ namespace ElvaVia
                         {
                             OwnerScreen = control.Image.OwnerScreen,
                             Name = control.Image.Name,
-                            Left = (int)control.Image.Left,
-                            Top = (int)control.Image.Top,
+                            Left = control.Image.Left,
+                            Top = control.Image.Top,
                             Width = control.Image.Width,
                             Height = control.Image.Height,
                             ActiveObject = control.Image.Active,
@@ -699,8 +697,8 @@ namespace ElvaVia
                         {
                             OwnerScreen = control.EShape.OwnerScreen,
                             Name = control.EShape.Name,
-                            Left = (int)control.EShape.Left,
-                            Top = (int)control.EShape.Top,
+                            Left = control.EShape.Left,
+                            Top = control.EShape.Top,
                             Width = control.EShape.Width,
                             Height = control.EShape.Height,
                             Active = control.EShape.Active,
@@ -718,8 +716,8 @@ namespace ElvaVia
                         {
                             OwnerScreen = control.EShape.OwnerScreen,
                             Name = control.EShape.Name,
-                            Left = (int)control.EShape.Left,
-                            Top = (int)control.EShape.Top,
+                            Left = control.EShape.Left,
+                            Top = control.EShape.Top,
                             Width = control.EShape.Width,
                             Height = control.EShape.Height,
                             Active = control.EShape.Active,
@@ -741,8 +739,8 @@ namespace ElvaVia
                         {
                             OwnerScreen = control.EToggle.OwnerScreen,
                             Name = control.EToggle.Name,
-                            Left = (int)control.EToggle.Left,
-                            Top = (int)control.EToggle.Top,
+                            Left = control.EToggle.Left,
+                            Top = control.EToggle.Top,
                             Width = control.EToggle.Width,
                             Height = control.EToggle.Height,
                             Active = control.EToggle.Active,
@@ -770,8 +768,8 @@ namespace ElvaVia
                         {
                             OwnerScreen = control.EToggle.OwnerScreen,
                             Name = control.EToggle.Name,
-                            Left = (int)control.EToggle.Left,
-                            Top = (int)control.EToggle.Top,
+                            Left = control.EToggle.Left,
+                            Top = control.EToggle.Top,
                             Width = control.EToggle.Width,
                             Height = control.EToggle.Height,
                             Active = control.EToggle.Active,
@@ -803,8 +801,8 @@ namespace ElvaVia
                         {
                             OwnerScreen = control.EveSlider.OwnerScreen,
                             Name = control.EveSlider.Name,
-                            Left = (int)control.EveSlider.Left,
-                            Top = (int)control.EveSlider.Top,
+                            Left = control.EveSlider.Left,
+                            Top = control.EveSlider.Top,
                             Width = control.EveSlider.Width,
                             Height = control.EveSlider.Height,
                             Active = control.EveSlider.Active,
@@ -832,8 +830,8 @@ namespace ElvaVia
                         {
                             OwnerScreen = control.EveSlider.OwnerScreen,
                             Name = control.EveSlider.Name,
-                            Left = (int)control.EveSlider.Left,
-                            Top = (int)control.EveSlider.Top,
+                            Left = control.EveSlider.Left,
+                            Top = control.EveSlider.Top,
                             Width = control.EveSlider.Width,
                             Height = control.EveSlider.Height,
                             Active = control.EveSlider.Active,
@@ -864,8 +862,8 @@ namespace ElvaVia
                         {
                             OwnerScreen = control.EveProgressBar.OwnerScreen,
                             Name = control.EveProgressBar.Name,
-                            Left = (int)control.EveProgressBar.Left,
-                            Top = (int)control.EveProgressBar.Top,
+                            Left = control.EveProgressBar.Left,
+                            Top = control.EveProgressBar.Top,
                             Width = control.EveProgressBar.Width,
                             Height = control.EveProgressBar.Height,
                             Locked = control.EveProgressBar.Locked,
@@ -894,8 +892,8 @@ namespace ElvaVia
                         {
                             OwnerScreen = control.EveProgressBar.OwnerScreen,
                             Name = control.EveProgressBar.Name,
-                            Left = (int)control.EveProgressBar.Left,
-                            Top = (int)control.EveProgressBar.Top,
+                            Left = control.EveProgressBar.Left,
+                            Top = control.EveProgressBar.Top,
                             Width = control.EveProgressBar.Width,
                             Height = control.EveProgressBar.Height,
                             Locked = control.EveProgressBar.Locked,
@@ -927,8 +925,8 @@ namespace ElvaVia
                         {
                             OwnerScreen = control.EListWhell.OwnerScreen,
                             Name = control.EListWhell.Name,
-                            Left = (int)control.EListWhell.Left,
-                            Top = (int)control.EListWhell.Top,
+                            Left = control.EListWhell.Left,
+                            Top = control.EListWhell.Top,
                             Width = control.EListWhell.Width,
                             Height = control.EListWhell.Height,
                             Locked = control.EListWhell.Locked,
@@ -955,8 +953,8 @@ namespace ElvaVia
                         {
                             OwnerScreen = control.EListWhell.OwnerScreen,
                             Name = control.EListWhell.Name,
-                            Left = (int)control.EListWhell.Left,
-                            Top = (int)control.EListWhell.Top,
+                            Left = control.EListWhell.Left,
+                            Top = control.EListWhell.Top,
                             Width = control.EListWhell.Width,
                             Height = control.EListWhell.Height,
                             Locked = control.EListWhell.Locked,
@@ -1067,8 +1065,8 @@ namespace ElvaVia
                         {
                             OwnerScreen = control.ListView.OwnerScreen,
                             Name = control.ListView.Name,
-                            Left = (int)control.ListView.Left,
-                            Top = (int)control.ListView.Top,
+                            Left = control.ListView.Left,
+                            Top = control.ListView.Top,
                             Locked = control.ListView.Locked,
                             Enabled = control.ListView.Enabled,
                             Visible = control.ListView.Visible,
@@ -1102,8 +1100,8 @@ namespace ElvaVia
                         {
                             OwnerScreen = control.ListView.OwnerScreen,
                             Name = control.ListView.Name,
-                            Left = (int)control.ListView.Left,
-                            Top = (int)control.ListView.Top,
+                            Left = control.ListView.Left,
+                            Top = control.ListView.Top,
                             Locked = control.ListView.Locked,
                             Enabled = control.ListView.Enabled,
                             Visible = control.ListView.Visible,
@@ -1170,8 +1168,8 @@ namespace ElvaVia
                         {
                             OwnerScreen = control.EGraph.OwnerScreen,
                             Name = control.EGraph.Name,
-                            Left = (int)control.EGraph.Left,
-                            Top = (int)control.EGraph.Top,
+                            Left = control.EGraph.Left,
+                            Top = control.EGraph.Top,
                             Width = control.EGraph.Width,
                             Height = control.EGraph.Height,
                             Locked = control.EGraph.Locked,
@@ -1204,8 +1202,8 @@ namespace ElvaVia
                         {
                             OwnerScreen = control.EGraph.OwnerScreen,
                             Name = control.EGraph.Name,
-                            Left = (int)control.EGraph.Left,
-                            Top = (int)control.EGraph.Top,
+                            Left = control.EGraph.Left,
+                            Top = control.EGraph.Top,
                             Width = control.EGraph.Width,
                             Height = control.EGraph.Height,
                             Locked = control.EGraph.Locked,
@@ -1427,7 +1425,7 @@ namespace ElvaVia
                         SC.screens[i].Buttons[v].btn.MouseDown += new MouseEventHandler(SC.screens[i].Buttons[v].Obj.DynamicButton_MouseDown);
                         SC.screens[i].Buttons[v].btn.MouseUp += new MouseEventHandler(SC.screens[i].Buttons[v].Obj.DynamicButton_MouseUp);
                         SC.screens[i].workSpace.Controls.Add(SC.screens[i].Buttons[v].btn);
-                        SC.screens[i].workSpace.Controls.SetChildIndex(SC.screens[i].Buttons[v].btn, (int)SC.screens[i].Buttons[v].Order);
+                        SC.screens[i].workSpace.Controls.SetChildIndex(SC.screens[i].Buttons[v].btn, SC.screens[i].Buttons[v].Order);
 
 
 
@@ -1581,8 +1579,8 @@ namespace ElvaVia
                         // Value is assigned before Range and again further down. The later
                         // assignment is the one made with the final Range and Active already in
                         // place.
-                        slider.Value = (int)SC.screens[i].EveSliders[v].Value;
-                        slider.Range = (int)SC.screens[i].EveSliders[v].Range;
+                        slider.Value = SC.screens[i].EveSliders[v].Value;
+                        slider.Range = SC.screens[i].EveSliders[v].Range;
 
 
                         if (SC.screens[i]?.Images[0] != null && SC.screens[i].Images.Length > 0 && SC.screens[i].Images[0].obj?.Image != null)
@@ -1610,7 +1608,7 @@ namespace ElvaVia
 
                         SC.screens[i].EveSliders[v].Obj = slider;
                         SC.screens[i].EveSliders[v].Obj.Active = SC.screens[i].EveSliders[v].Active;
-                        slider.Value = (int)SC.screens[i].EveSliders[v].Value;
+                        slider.Value = SC.screens[i].EveSliders[v].Value;
 
                         SC.screens[i].workSpace.Controls.Add(SC.screens[i].EveSliders[v].Obj);
                         SC.screens[i].workSpace.Controls.SetChildIndex(SC.screens[i].EveSliders[v].Obj, SC.screens[i].EveSliders[v].Order);
@@ -1627,7 +1625,7 @@ namespace ElvaVia
                         RoundedProgressBar progressBar = new RoundedProgressBar();
                         progressBar.Location = new System.Drawing.Point(SC.screens[i].EveProgressBars[v].Left, SC.screens[i].EveProgressBars[v].Top);
                         progressBar.Size = new System.Drawing.Size(SC.screens[i].EveProgressBars[v].Width, SC.screens[i].EveProgressBars[v].Height);
-                        progressBar.Value = (int)SC.screens[i].EveProgressBars[v].Value;
+                        progressBar.Value = SC.screens[i].EveProgressBars[v].Value;
                         progressBar.Name = SC.screens[i].EveProgressBars[v].Name;
 
 
@@ -1644,7 +1642,7 @@ namespace ElvaVia
                         // Flat is an int in the layout. Only 1 turns the flat style on.
                         progressBar.Flat = SC.screens[i].EveProgressBars[v].Flat == 1 ? true : false;
                         progressBar.direction = SC.screens[i].EveProgressBars[v].direction;
-                        progressBar.Range = (int)SC.screens[i].EveProgressBars[v].Range;
+                        progressBar.Range = SC.screens[i].EveProgressBars[v].Range;
 
                         progressBar.Font_Color = Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.screens[i].EveProgressBars[v].Font_Color)));
                         progressBar.Font_Size = SC.screens[i].EveProgressBars[v].FontSize;
@@ -1849,10 +1847,10 @@ namespace ElvaVia
 
                         table.SetHeaderAndCellStyle(Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.screens[i].ListView[v].Header_BackGround_Color))), //Arka Renk
                                                Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.screens[i].ListView[v].Header_Font_Color))),                           //Yazı Renk
-                                               new System.Drawing.Font("Roboto", (float)SC.screens[i].ListView[v].Header_Font_Size, System.Drawing.FontStyle.Bold),                      //Yazı boyutu
+                                               new System.Drawing.Font("Roboto", SC.screens[i].ListView[v].Header_Font_Size, System.Drawing.FontStyle.Bold),                      //Yazı boyutu
                                                Color.White,                                                                                                                             //alt arka renk hücre
                                                Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.screens[i].ListView[v].Grid_Font_Color))),                                    //Yazı Renk Hücre
-                                               new System.Drawing.Font("Roboto", (float)SC.screens[i].ListView[v].Grid_Font_Size));                                                     //Font hücre
+                                               new System.Drawing.Font("Roboto", SC.screens[i].ListView[v].Grid_Font_Size));                                                     //Font hücre
 
                         // Dinamik olarak satır ekleme
 
@@ -2369,11 +2367,11 @@ namespace ElvaVia
                     SC.screens[SC.CurrenvelroLia].EveSliders[i].Obj.Visible = SC.backupScreen[SC.CurrenvelroLia].EveSliders[i].Visible == 1 ? true : false;
                     SC.screens[SC.CurrenvelroLia].EveSliders[i].Obj.Location = new System.Drawing.Point(SC.backupScreen[SC.CurrenvelroLia].EveSliders[i].Left, SC.backupScreen[SC.CurrenvelroLia].EveSliders[i].Top);
 
-                    SC.screens[SC.CurrenvelroLia].EveSliders[i].Obj.Value = (int)SC.backupScreen[SC.CurrenvelroLia].EveSliders[i].Value;
+                    SC.screens[SC.CurrenvelroLia].EveSliders[i].Obj.Value = SC.backupScreen[SC.CurrenvelroLia].EveSliders[i].Value;
                     SC.screens[SC.CurrenvelroLia].EveSliders[i].Obj.Active = SC.backupScreen[SC.CurrenvelroLia].EveSliders[i].Active;
                     SC.screens[SC.CurrenvelroLia].EveSliders[i].Obj.ColorBefore = Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.backupScreen[SC.CurrenvelroLia].EveSliders[i].BackGround_Color)));
                     SC.screens[SC.CurrenvelroLia].EveSliders[i].Obj.TrackBarColor = Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.backupScreen[SC.CurrenvelroLia].EveSliders[i].Color)));
-                    SC.screens[SC.CurrenvelroLia].EveSliders[i].Obj.Range = (int)SC.backupScreen[SC.CurrenvelroLia].EveSliders[i].Range;
+                    SC.screens[SC.CurrenvelroLia].EveSliders[i].Obj.Range = SC.backupScreen[SC.CurrenvelroLia].EveSliders[i].Range;
                     SC.screens[SC.CurrenvelroLia].EveSliders[i].Obj.ThumpColor = Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.backupScreen[SC.CurrenvelroLia].EveSliders[i].Thumb_Color)));
 
                     SC.screens[SC.CurrenvelroLia].EveSliders[i].Visible = SC.backupScreen[SC.CurrenvelroLia].EveSliders[i].Visible;
@@ -2397,7 +2395,7 @@ namespace ElvaVia
                 if (SC.screens[SC.CurrenvelroLia].EveProgressBars[i].Static == 0)
                 {
                     SC.screens[SC.CurrenvelroLia].EveProgressBars[i].Obj.Visible = SC.backupScreen[SC.CurrenvelroLia].EveProgressBars[i].Visible == 1 ? true : false;
-                    SC.screens[SC.CurrenvelroLia].EveProgressBars[i].Obj.Value = (int)SC.backupScreen[SC.CurrenvelroLia].EveProgressBars[i].Value;
+                    SC.screens[SC.CurrenvelroLia].EveProgressBars[i].Obj.Value = SC.backupScreen[SC.CurrenvelroLia].EveProgressBars[i].Value;
                     SC.screens[SC.CurrenvelroLia].EveProgressBars[i].Obj.Location = new System.Drawing.Point(SC.backupScreen[SC.CurrenvelroLia].EveProgressBars[i].Left, SC.backupScreen[SC.CurrenvelroLia].EveProgressBars[i].Top);
                     SC.screens[SC.CurrenvelroLia].EveProgressBars[i].Obj.Size = new System.Drawing.Size(SC.backupScreen[SC.CurrenvelroLia].EveProgressBars[i].Width, SC.backupScreen[SC.CurrenvelroLia].EveProgressBars[i].Height);
                     SC.screens[SC.CurrenvelroLia].EveProgressBars[i].Obj.BackgroundColor = Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.backupScreen[SC.CurrenvelroLia].EveProgressBars[i].BackGround_Color)));
@@ -2405,7 +2403,7 @@ namespace ElvaVia
                     SC.screens[SC.CurrenvelroLia].EveProgressBars[i].Obj.Flat = SC.backupScreen[SC.CurrenvelroLia].EveProgressBars[i].Flat == 1 ? true : false;
                     SC.screens[SC.CurrenvelroLia].EveProgressBars[i].Obj.Style = SC.backupScreen[SC.CurrenvelroLia].EveProgressBars[i].Style;
                     SC.screens[SC.CurrenvelroLia].EveProgressBars[i].Obj.direction = SC.backupScreen[SC.CurrenvelroLia].EveProgressBars[i].direction;
-                    SC.screens[SC.CurrenvelroLia].EveProgressBars[i].Obj.Range = (int)SC.backupScreen[SC.CurrenvelroLia].EveProgressBars[i].Range;
+                    SC.screens[SC.CurrenvelroLia].EveProgressBars[i].Obj.Range = SC.backupScreen[SC.CurrenvelroLia].EveProgressBars[i].Range;
                     SC.screens[SC.CurrenvelroLia].EveProgressBars[i].Obj.BorderColor = Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.backupScreen[SC.CurrenvelroLia].EveProgressBars[i].BorderColor)));
                     SC.screens[SC.CurrenvelroLia].EveProgressBars[i].Obj.BorderSize = SC.backupScreen[SC.CurrenvelroLia].EveProgressBars[i].BorderSize;
                     SC.screens[SC.CurrenvelroLia].EveProgressBars[i].Obj.Font_Color = Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.backupScreen[SC.CurrenvelroLia].EveProgressBars[i].Font_Color)));

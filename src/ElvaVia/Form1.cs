@@ -86,10 +86,8 @@ namespace ElvaVia
         // İstenilen javascript file içindeki verileri okuyan fonksiyon
         private void Read_ScreenJs(string name)
         {
-            // JSON dosyasının yolu
-            string filePath = name;
             // JSON dosyasını okuma
-            string jsonData = File.ReadAllText(filePath);
+            string jsonData = File.ReadAllText(name);
 
             // JSON verisini C# nesnesine dönüştürme
             root = JsonConvert.DeserializeObject<screenjson.Root>(jsonData);
@@ -2682,9 +2680,7 @@ namespace ElvaVia
                 if (parts.Length > 1)
 
                 {
-                    string str = parts[1];
-
-                    richTextBox2.Text += str + "\n";
+                    richTextBox2.Text += parts[1] + "\n";
                 }
                 else
                 {

@@ -40,8 +40,7 @@ namespace ElvaVia
             // Store the selected PictureBox and calculate the click position
             selectedPicturebox = sender as PictureBox;
 
-            PictureBox currentPictureBox = sender as PictureBox;
-            Point currentlocation = currentPictureBox.Location;
+            Point currentlocation = selectedPicturebox.Location;
             Point mouseLocation = e.Location;
             // Converts the click from PictureBox coordinates to the parent's coordinates, which
             // the shape bounds use.
@@ -319,8 +318,7 @@ namespace ElvaVia
             // Expects sender to be the base image, since its twin is looked up as the name plus
             // "_press".
             PictureBox selectedPicturebox = sender as PictureBox;
-            PictureBox currentPictureBox = sender as PictureBox;
-            Point currentlocation = currentPictureBox.Location;
+            Point currentlocation = selectedPicturebox.Location;
             Point mouseLocation = e.Location;
             int xloc = currentlocation.X + mouseLocation.X;
             int yloc = currentlocation.Y + mouseLocation.Y;

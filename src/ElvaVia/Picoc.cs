@@ -88,21 +88,17 @@ namespace ElvaVia
             {
                 file = file.Substring(1);
             }
-            string inputString = file;
-            byte[] fileBytes = Encoding.UTF8.GetBytes(inputString + "\0");
+            byte[] fileBytes = Encoding.UTF8.GetBytes(file + "\0");
 
-            string inputString2 = file2;
             // Both arrays end with a zero byte, because the runtime reads them as C strings.
-            byte[] file2Bytes = Encoding.UTF8.GetBytes(inputString2 + "\0");
+            byte[] file2Bytes = Encoding.UTF8.GetBytes(file2 + "\0");
 
             // fixed pins both arrays so the pointers stay valid during the native call. The
             // pointers must not be kept after it returns.
             fixed (byte* file1Ptr = fileBytes)
             fixed (byte* file2Ptr = file2Bytes)
             {
-                sbyte* convertedFile = (sbyte*)file1Ptr;
-                sbyte* convertedFile2 = (sbyte*)file2Ptr;
-                int returnvalue = instance.CallPicocRun(convertedFile, convertedFile2);
+                instance.CallPicocRun((sbyte*)file1Ptr, (sbyte*)file2Ptr);
             }
         }
 

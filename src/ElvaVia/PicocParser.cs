@@ -480,8 +480,7 @@ namespace ElvaVia
                 ushort[] reg = modbusMasterClient.ReadHoldingRegisters((byte)Convert.ToInt32(splitData[0]), (ushort)Convert.ToInt32(splitData[1]), (ushort)Convert.ToInt32(splitData[4]));
                 // The register values come back as one comma-separated string, for example
                 // "12,0,7".
-                string result = string.Join(",", reg);
-                return result;
+                return string.Join(",", reg);
 
 
             }

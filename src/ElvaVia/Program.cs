@@ -88,7 +88,6 @@ namespace ElvaVia
 
         public int Wait4Data()
         {
-            int cevapLenght;
             int timeout = 500; // Maksimum bekleme süresi (ms)
             int waitInterval = 10; // Kontrol aralığı (ms)
             SC.ReceivedByteLenght = 0;
@@ -98,8 +97,7 @@ namespace ElvaVia
                 timeout -= waitInterval;
             }
 
-            cevapLenght = SC.ReceivedByteLenght;
-            return cevapLenght;
+            return SC.ReceivedByteLenght;
         }
 
         private async void StartReceivingData()

@@ -148,8 +148,7 @@ namespace ElvaVia
             string rt = isOn ? toogleObj.StateOnCaption : toogleObj.StateOffCaption;
             SizeF sf = g.MeasureString(rt, f);  // Metnin boyutunu alıyoruz
 
-            Color fc = Font_Color;
-            using (SolidBrush fb = new SolidBrush(fc))
+            using (SolidBrush fb = new SolidBrush(Font_Color))
             {
                 // The caption is shifted half the height away from the knob side; for example,
                 // with width 120, height 40 and text 30 wide, it starts at x 25 when State is 1

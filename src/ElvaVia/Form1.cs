@@ -1566,8 +1566,8 @@ namespace ElvaVia
                                     Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.screens[i].EveSliders[v].Thumb_Color)))
                                 );
                         // The thumb colour is passed to the constructor and then set again through
-                        // ThumpColor.
-                        slider.ThumpColor = Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.screens[i].EveSliders[v].Thumb_Color)));
+                        // ThumbColor.
+                        slider.ThumbColor = Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.screens[i].EveSliders[v].Thumb_Color)));
                         slider.ColorBefore = Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.screens[i].EveSliders[v].BackGround_Color)));
                         slider.TrackBarColor = Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.screens[i].EveSliders[v].Color)));
                         slider.Orientation = (SC.screens[i].EveSliders[v].Direction == "vertical") ? SliderControl.SliderOrientation.Vertical : SliderControl.SliderOrientation.Horizontal;
@@ -1841,7 +1841,7 @@ namespace ElvaVia
                         // This first colour set is followed by SetHeaderAndCellStyle, which gives
                         // the layout colours and fonts the final say.
                         table.SetHeaderAndCellColors(Color.Blue, Color.White, Color.LightGray, Color.Black);
-                        table.SetHeaderWidths(40); // Başlık yüksekliğini ayarlayın (örneğin 40)
+                        table.SetHeaderHeight(40); // Başlık yüksekliğini ayarlayın (örneğin 40)
 
                         table.SetHeaderAndCellStyle(Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.screens[i].ListView[v].Header_BackGround_Color))), //Arka Renk
                                                Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.screens[i].ListView[v].Header_Font_Color))),                           //Yazı Renk
@@ -1876,9 +1876,9 @@ namespace ElvaVia
                 for (int v = 0; v < SC.screens[i].GraphCount; v++)
                 {
 
-                    // isCrated stops a graph from being built twice if DrawScreen runs again for
+                    // IsCreated stops a graph from being built twice if DrawScreen runs again for
                     // the same screen.
-                    if (SC.screens[i].Graph[v] != null && SC.screens[i].Graph[v].isCrated == 0 && SC.screens[i].Graph[v].Order == z)
+                    if (SC.screens[i].Graph[v] != null && SC.screens[i].Graph[v].IsCreated == 0 && SC.screens[i].Graph[v].Order == z)
                     {
                         // Layout is suspended while the chart is configured and added, and resumed
                         // once it is in place.
@@ -1944,7 +1944,7 @@ namespace ElvaVia
 
                         // The flag is set only after the graph is fully added, so a failure
                         // partway through leaves it free to be built again.
-                        SC.screens[i].Graph[v].isCrated = 1;
+                        SC.screens[i].Graph[v].IsCreated = 1;
 
 
                     }
@@ -2370,7 +2370,7 @@ namespace ElvaVia
                     SC.screens[SC.CurrenvelroLia].EveSliders[i].Obj.ColorBefore = Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.backupScreen[SC.CurrenvelroLia].EveSliders[i].BackGround_Color)));
                     SC.screens[SC.CurrenvelroLia].EveSliders[i].Obj.TrackBarColor = Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.backupScreen[SC.CurrenvelroLia].EveSliders[i].Color)));
                     SC.screens[SC.CurrenvelroLia].EveSliders[i].Obj.Range = SC.backupScreen[SC.CurrenvelroLia].EveSliders[i].Range;
-                    SC.screens[SC.CurrenvelroLia].EveSliders[i].Obj.ThumpColor = Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.backupScreen[SC.CurrenvelroLia].EveSliders[i].Thumb_Color)));
+                    SC.screens[SC.CurrenvelroLia].EveSliders[i].Obj.ThumbColor = Color.FromArgb(255, System.Drawing.Color.FromArgb(Convert.ToInt32(SC.backupScreen[SC.CurrenvelroLia].EveSliders[i].Thumb_Color)));
 
                     SC.screens[SC.CurrenvelroLia].EveSliders[i].Visible = SC.backupScreen[SC.CurrenvelroLia].EveSliders[i].Visible;
                     SC.screens[SC.CurrenvelroLia].EveSliders[i].Width = SC.backupScreen[SC.CurrenvelroLia].EveSliders[i].Width;

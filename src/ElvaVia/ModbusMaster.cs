@@ -55,7 +55,7 @@ namespace ElvaVia
         /// <summary>
         /// Returns null when there is no serial manager, no data arrives or the reply's CRC is
         /// wrong, and throws when the port is closed. The reply is copied from the shared receive
-        /// buffer for ReceivedByteLenght bytes.
+        /// buffer for ReceivedByteLength bytes.
         /// </summary>
         private byte[] SendModbusRequest(byte[] request)
         {
@@ -79,8 +79,8 @@ namespace ElvaVia
                 return null;
             }
            
-            byte[] response = new byte[SharedState.ReceivedByteLenght];
-            Array.Copy(SharedState.ReceivedByteData.ToArray(), response, SharedState.ReceivedByteLenght);
+            byte[] response = new byte[SharedState.ReceivedByteLength];
+            Array.Copy(SharedState.ReceivedByteData.ToArray(), response, SharedState.ReceivedByteLength);
             if (!ValidateResponse(response, response.Length))
                 return null;
             

@@ -90,14 +90,14 @@ namespace ElvaVia
         {
             int timeout = 500; // Maksimum bekleme süresi (ms)
             int waitInterval = 10; // Kontrol aralığı (ms)
-            SC.ReceivedByteLenght = 0;
-            while (SC.ReceivedByteLenght == 0 && timeout > 0)
+            SC.ReceivedByteLength = 0;
+            while (SC.ReceivedByteLength == 0 && timeout > 0)
             {
                 Task.Delay(waitInterval).Wait();
                 timeout -= waitInterval;
             }
 
-            return SC.ReceivedByteLenght;
+            return SC.ReceivedByteLength;
         }
 
         private async void StartReceivingData()
@@ -111,14 +111,14 @@ namespace ElvaVia
                         if (_serialPort.IsOpen)
                         {
                             string gelenHex = "";
-                            int lenght = 0;
+                            int length = 0;
                             List<byte> allData = new List<byte>();
                             while (_serialPort.BytesToRead > 0)
                             {
                                 byte[] data = new byte[_serialPort.BytesToRead];
-                                // Only the bytes this read filled are kept; lenght counts them all.
+                                // Only the bytes this read filled are kept; length counts them all.
                                 int readCount = _serialPort.Read(data, 0, data.Length);
-                                lenght = lenght + readCount;
+                                length = length + readCount;
                                 allData.AddRange(data.Take(readCount));
                                 gelenHex = BitConverter.ToString(allData.ToArray()).Replace("-", "");
                                 Task.Delay(50).Wait();
@@ -129,7 +129,7 @@ namespace ElvaVia
                                 _dataReceivedCallback?.Invoke(gelenHex);
                                 // The data is stored before its length, which Wait4Data polls.
                                 SC.ReceivedByteData = allData;
-                                SC.ReceivedByteLenght = lenght;                                
+                                SC.ReceivedByteLength = length;                                
                             }
                         }
                     }

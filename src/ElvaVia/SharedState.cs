@@ -55,8 +55,8 @@ namespace ElvaVia
 
         static List<byte> _receivedByteData = new List<byte>();
         public static List<byte> ReceivedByteData { get { return _receivedByteData; } set { _receivedByteData = value; } }
-        static int _ReceivedByteLenght = 0;
-        public static int ReceivedByteLenght { get { return _ReceivedByteLenght; } set { _ReceivedByteLenght = value; } }
+        static int _ReceivedByteLength = 0;
+        public static int ReceivedByteLength { get { return _ReceivedByteLength; } set { _ReceivedByteLength = value; } }
         static int _KeyboardOrUserMCU = 0;
         public static int KeyboardOrUserMCU { get { return _KeyboardOrUserMCU; } set { _KeyboardOrUserMCU = value; } }
 

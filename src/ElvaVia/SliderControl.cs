@@ -35,7 +35,7 @@ namespace ElvaVia
         public Color TrackBarColor { get; set; } = Color.Gray;
         public int TrackBarRadius { get; set; } = 50;
         public Color ColorBefore { get; set; } = Color.Gray;
-        public Color ThumpColor { get; set; } = Color.Gray;
+        public Color ThumbColor { get; set; } = Color.Gray;
         public int _Active = 0;
         public int Active
         {
@@ -88,12 +88,12 @@ namespace ElvaVia
             get { return _ObjectName; }
             set { _ObjectName = value; }
         }
-        public SliderControl(bool h_v, int width, int height, Color sc)
+        public SliderControl(bool horizontal, int width, int height, Color thumbColor)
         {
-            InitializeSlider(h_v, width, height, sc);
+            InitializeSlider(horizontal, width, height, thumbColor);
         }
 
-        private void InitializeSlider(bool h_v, int width, int height, Color sc)
+        private void InitializeSlider(bool horizontal, int width, int height, Color thumbColor)
         {
             // Parametre olarak gelen boyutları kullan
             this.Size = new Size(width, height);
@@ -101,7 +101,7 @@ namespace ElvaVia
             // Arka plan ve kenar çizgisi rengi
             this.BackColor = Color.Transparent;
           
-            if (h_v)
+            if (horizontal)
                 sliderButtonRadius = this.Height / 2;
             else
                 sliderButtonRadius = this.Width / 2;
@@ -110,7 +110,7 @@ namespace ElvaVia
             sliderButton = new PictureBox
             {
                 Size = new Size(sliderButtonRadius * 2, sliderButtonRadius * 2), // Yuvarlak şekil için boyut
-                BackColor = sc, // Düğmenin rengi
+                BackColor = thumbColor, // Düğmenin rengi
                 Cursor = Cursors.Hand
             };
 
@@ -215,7 +215,7 @@ namespace ElvaVia
                     path2.Dispose();
 
 
-                    sliderButton.BackColor = ThumpColor;
+                    sliderButton.BackColor = ThumbColor;
                 }
             }
 
@@ -261,7 +261,7 @@ namespace ElvaVia
                     brush2.Dispose();
                     path2.Dispose();
 
-                    sliderButton.BackColor = ThumpColor;
+                    sliderButton.BackColor = ThumbColor;
                 }
             }
         }
@@ -272,7 +272,7 @@ namespace ElvaVia
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
             // Yuvarlak bir buton çizin
-            using (System.Drawing.Brush brush = new SolidBrush(ThumpColor))
+            using (System.Drawing.Brush brush = new SolidBrush(ThumbColor))
                 g.FillEllipse(brush, 0, 0, sliderButton.Width, sliderButton.Height);
         }
 
@@ -374,7 +374,7 @@ namespace ElvaVia
         {
             // Slider düğmesinin rengini değiştir
             sliderButton.BackColor = color;
-            ThumpColor = color;
+            ThumbColor = color;
             sliderButton.Invalidate();
         }
 

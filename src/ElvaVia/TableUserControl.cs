@@ -123,19 +123,19 @@ namespace ElvaVia
             string[] splitNames = columnNames.Split('^');
             AddDynamicColumns(new List<string>(splitNames));
         }
-        public void SetColumnWidths(string columnNames)
+        public void SetColumnWidths(string columnWidths)
         {
             int i = 0;
-            string[] splitNames = columnNames.Split('^');
+            string[] splitWidths = columnWidths.Split('^');
 
             foreach (DataGridViewColumn column in dataGridView.Columns)
             {
-                column.Width = Convert.ToInt32(splitNames[i]);
+                column.Width = Convert.ToInt32(splitWidths[i]);
                 i++;
             }
 
         }
-        public void SetHeaderWidths(int size)
+        public void SetHeaderHeight(int size)
         {
             this.dataGridView.ColumnHeadersHeight = size;
         }

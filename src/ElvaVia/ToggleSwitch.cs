@@ -33,33 +33,33 @@ namespace ElvaVia
 
         public Color Font_Color = Color.White; // Yazı rengi
         public int _Active = 0;
-        private velrolia.TToggle toogleObj;
+        private velrolia.TToggle toggleObj;
 
-        public ToggleSwitch(velrolia.TToggle toogle, Panel panel, Image backgroundImg)
+        public ToggleSwitch(velrolia.TToggle toggle, Panel panel, Image backgroundImg)
         {
             DoubleBuffered = true;
-            Size = new Size(toogle.Width, toogle.Height); // Boyutlarını belirledik
+            Size = new Size(toggle.Width, toggle.Height); // Boyutlarını belirledik
             // The knob is a square as wide as the control is tall, so it fills the full height and
             // reads as a circle.
-            toggleRectangle = new Rectangle(0, 0, toogle.Height, toogle.Height); // Objeyi yuvarlak şekle soktuk
+            toggleRectangle = new Rectangle(0, 0, toggle.Height, toggle.Height); // Objeyi yuvarlak şekle soktuk
             Click += ToggleSwitch_Click; // Click fonksiyonu
 
             // A radius equal to the height makes each end a full half-circle, giving a pill shape.
-            cornerRadius = toogle.Height;
+            cornerRadius = toggle.Height;
 
-            toogleObj = toogle;
+            toggleObj = toggle;
             // The knob starts where the stored State puts the background and caption.
-            isOn = toogleObj.State == 1;
+            isOn = toggleObj.State == 1;
             parentPanel = panel;
 
             backgroundImage = backgroundImg;
 
             // Color.FromArgb(255, ...) forces full opacity, since the stored value may carry no
             // usable alpha byte.
-            onBackColor = Color.FromArgb(255, Color.FromArgb(Convert.ToInt32(toogleObj.BackGroundColorOn)));
-            offBackColor = Color.FromArgb(255, Color.FromArgb(Convert.ToInt32(toogleObj.BackGroundColorOff)));
-            switchColor = Color.FromArgb(255,Color.FromArgb(Convert.ToInt32(toogleObj.Color)));
-            Font_Color = Color.FromArgb(255, Color.FromArgb(Convert.ToInt32(toogleObj.Font_Color)));
+            onBackColor = Color.FromArgb(255, Color.FromArgb(Convert.ToInt32(toggleObj.BackGroundColorOn)));
+            offBackColor = Color.FromArgb(255, Color.FromArgb(Convert.ToInt32(toggleObj.BackGroundColorOff)));
+            switchColor = Color.FromArgb(255,Color.FromArgb(Convert.ToInt32(toggleObj.Color)));
+            Font_Color = Color.FromArgb(255, Color.FromArgb(Convert.ToInt32(toggleObj.Font_Color)));
         }
 
         private void ToggleSwitch_Click(object sender, EventArgs e) // Click Fonksiyonu asagida instructiona gore çalisiyr.
@@ -120,7 +120,7 @@ namespace ElvaVia
             path.CloseAllFigures();
 
             // Arka plan rengi
-            if(toogleObj.State == 1)
+            if(toggleObj.State == 1)
             {
                 using (SolidBrush backBrush = new SolidBrush(onBackColor))
                     g.FillPath(backBrush, path);
@@ -144,8 +144,8 @@ namespace ElvaVia
 
             // Metin çizme 
 
-            Font f = new Font("Roboto", toogleObj.FontSize, FontStyle.Regular);
-            string rt = isOn ? toogleObj.StateOnCaption : toogleObj.StateOffCaption;
+            Font f = new Font("Roboto", toggleObj.FontSize, FontStyle.Regular);
+            string rt = isOn ? toggleObj.StateOnCaption : toggleObj.StateOffCaption;
             SizeF sf = g.MeasureString(rt, f);  // Metnin boyutunu alıyoruz
 
             using (SolidBrush fb = new SolidBrush(Font_Color))
@@ -153,7 +153,7 @@ namespace ElvaVia
                 // The caption is shifted half the height away from the knob side; for example,
                 // with width 120, height 40 and text 30 wide, it starts at x 25 when State is 1
                 // and at x 65 otherwise.
-                if(toogleObj.State == 1)
+                if(toggleObj.State == 1)
                 g.DrawString(rt, f, fb, new PointF((Width - sf.Width) / 2 - Height / 2, (Height - sf.Height) / 2));
                 else
                     g.DrawString(rt, f, fb, new PointF((Width - sf.Width) / 2 + Height / 2, (Height - sf.Height) / 2));

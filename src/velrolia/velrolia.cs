@@ -268,19 +268,15 @@ namespace velrolia
 
     }
     /// <summary>
-    /// Live graph. It mirrors the JSON EGraph and adds the Obj control, the isCrated flag and the
+    /// Live graph. It mirrors the JSON EGraph and adds the Obj control, the IsCreated flag and the
     /// four current line values.
     /// </summary>
     public class TGraph
     {
         public GraphControl Obj { get => obj; set => obj = value; }
         GraphControl obj;
-        /// <summary>
-        /// The field isCreated sits behind the property spelled isCrated. Code uses the property
-        /// spelling.
-        /// </summary>
         int isCreated;
-        public int isCrated { get => isCreated; set => isCreated = value; }
+        public int IsCreated { get => isCreated; set => isCreated = value; }
         public string OwnerScreen { get => ownerScreen; set => ownerScreen = value; }
         string ownerScreen;
         public string Name { get => name; set => name = value; }

@@ -90,12 +90,8 @@ namespace screenjson
         int soundVolume;
         public string FontName { get => fontName; set => fontName = value; }
         string fontName;
-        /// <summary>
-        /// The property FontName2 is backed by a field named FontName1. The property name is what
-        /// the JSON key must match.
-        /// </summary>
-        public string FontName2 { get => FontName1; set => FontName1 = value; }
-        string FontName1;
+        public string FontName2 { get => fontName2; set => fontName2 = value; }
+        string fontName2;
         public string FontType { get => fontType; set => fontType = value; }
         string fontType;
         public int FontHandle { get => fontHandle; set => fontHandle = value; }
@@ -200,8 +196,8 @@ namespace screenjson
         public string FontName { get => fontName; set => fontName = value; }
         string fontName;
 
-        public string FontName2 { get => fontName1; set => fontName1 = value; }
-        string fontName1;
+        public string FontName2 { get => fontName2; set => fontName2 = value; }
+        string fontName2;
 
         public string FontType { get => fontType; set => fontType = value; }
         string fontType;
@@ -277,8 +273,8 @@ namespace screenjson
         public string FontName { get => fontName; set => fontName = value; }
         string fontName;
 
-        public string FontName2 { get => fontName1; set => fontName1 = value; }
-        string fontName1;
+        public string FontName2 { get => fontName2; set => fontName2 = value; }
+        string fontName2;
 
         public string FontType { get => fontType; set => fontType = value; }
         string fontType;

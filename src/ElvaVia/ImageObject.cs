@@ -110,18 +110,18 @@ namespace ElvaVia
                         if (SharedState.Mode == 1)
                         {
                             // Send to MCU Begin
-                            byte valueToSend = 0x65;
-                            byte valueToSend2 = 1;
-                            string text = SharedState.screens[CurrenvelroLiaTmp].Images[i].Name;
-                            string text2 = "\n";
+                            byte sendID = 0x65;
+                            byte messageType = 1;
+                            string imageName = SharedState.screens[CurrenvelroLiaTmp].Images[i].Name;
+                            string terminator = "\n";
                             // Frame: 0x65, an event byte (1 for press, 2 for release), the image
                             // name in ASCII, then a newline. For "btn1" that is 65 01 62 74 6E 31
                             // 0A. The name must not contain a newline, and non-ASCII characters go
                             // out as '?'.
                             byte[] dataToSend = utils.CombineBytes(
-                            new byte[] { valueToSend, valueToSend2 },
-                            Encoding.ASCII.GetBytes(text),
-                            Encoding.ASCII.GetBytes(text2)
+                            new byte[] { sendID, messageType },
+                            Encoding.ASCII.GetBytes(imageName),
+                            Encoding.ASCII.GetBytes(terminator)
                             );
                             SharedState.serialManager.SendDataBytes(dataToSend);
                             // Send to MCU End
@@ -172,14 +172,14 @@ namespace ElvaVia
                             if (SharedState.Mode == 1)
                             {
                                 // Send to MCU Begin
-                                byte valueToSend = 0x65;
-                                byte valueToSend2 = 1;
-                                string text = SharedState.screens[CurrenvelroLiaTmp].Images[i].Name;
-                                string text2 = "\n";
+                                byte sendID = 0x65;
+                                byte messageType = 1;
+                                string imageName = SharedState.screens[CurrenvelroLiaTmp].Images[i].Name;
+                                string terminator = "\n";
                                 byte[] dataToSend = utils.CombineBytes(
-                                new byte[] { valueToSend, valueToSend2 },
-                                Encoding.ASCII.GetBytes(text),
-                                Encoding.ASCII.GetBytes(text2)
+                                new byte[] { sendID, messageType },
+                                Encoding.ASCII.GetBytes(imageName),
+                                Encoding.ASCII.GetBytes(terminator)
                                 );
                                 SharedState.serialManager.SendDataBytes(dataToSend);
                                 // Send to MCU End
@@ -207,14 +207,14 @@ namespace ElvaVia
                                         if (SharedState.Mode == 1)
                                         {
                                             // Send to MCU Begin
-                                            byte valueToSend = 0x65;
-                                            byte valueToSend2 = 2;
-                                            string text = SharedState.screens[CurrenvelroLiaTmp].Images[k].Name;
-                                            string text2 = "\n";
+                                            byte sendID = 0x65;
+                                            byte messageType = 2;
+                                            string imageName = SharedState.screens[CurrenvelroLiaTmp].Images[k].Name;
+                                            string terminator = "\n";
                                             byte[] dataToSend = utils.CombineBytes(
-                                            new byte[] { valueToSend, valueToSend2 },
-                                            Encoding.ASCII.GetBytes(text),
-                                            Encoding.ASCII.GetBytes(text2)
+                                            new byte[] { sendID, messageType },
+                                            Encoding.ASCII.GetBytes(imageName),
+                                            Encoding.ASCII.GetBytes(terminator)
                                             );
                                             SharedState.serialManager.SendDataBytes(dataToSend);
                                             // Send to MCU End
@@ -374,14 +374,14 @@ namespace ElvaVia
                         if (SharedState.Mode == 1)
                         {
                             // Send to MCU Begin
-                            byte valueToSend = 0x65;
-                            byte valueToSend2 = 2;
-                            string text = SharedState.screens[CurrenvelroLiaTmp].Images[i].Name;
-                            string text2 = "\n";
+                            byte sendID = 0x65;
+                            byte messageType = 2;
+                            string imageName = SharedState.screens[CurrenvelroLiaTmp].Images[i].Name;
+                            string terminator = "\n";
                             byte[] dataToSend = utils.CombineBytes(
-                                new byte[] { valueToSend, valueToSend2 },
-                                Encoding.ASCII.GetBytes(text),
-                                Encoding.ASCII.GetBytes(text2)
+                                new byte[] { sendID, messageType },
+                                Encoding.ASCII.GetBytes(imageName),
+                                Encoding.ASCII.GetBytes(terminator)
                             );
                             SharedState.serialManager.SendDataBytes(dataToSend);
                             // Send to MCU End

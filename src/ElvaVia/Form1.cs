@@ -2517,11 +2517,11 @@ namespace ElvaVia
             //OnStart.c Function
             string filePath = SC.ProjectDirectory + Path.GetFileName(SC.screens[SC.CurrenvelroLia].OnStart);
             FileInfo fileInfo = new FileInfo(filePath);
-            string filePath2 = SC.ProjectDirectory + Path.GetFileName(SC.screens[SC.CurrenvelroLia].Functions);
+            string functionsPath = SC.ProjectDirectory + Path.GetFileName(SC.screens[SC.CurrenvelroLia].Functions);
             // The script runs only when the file exists and is non-empty. File.Exists is tested
             // first, so FileInfo.Length is never read for a missing file.
             if (File.Exists(filePath) && fileInfo.Length > 0)
-                Picoc.RunPicoc(" " + filePath, filePath2);
+                Picoc.RunPicoc(" " + filePath, functionsPath);
         }
 
 
@@ -2738,9 +2738,9 @@ namespace ElvaVia
                 FileInfo fileInfo = new FileInfo(filePath);
                 // A global timer script runs with the Functions file of whichever screen is
                 // current at that moment.
-                string filePath2 = SC.ProjectDirectory + Path.GetFileName(SC.screens[SC.CurrenvelroLia].Functions);
+                string functionsPath = SC.ProjectDirectory + Path.GetFileName(SC.screens[SC.CurrenvelroLia].Functions);
                 if (File.Exists(filePath) && fileInfo.Length > 0)
-                    Picoc.RunPicoc(" " + filePath, filePath2);
+                    Picoc.RunPicoc(" " + filePath, functionsPath);
                 // The count is reset only after the script has been started, so a slow script does
                 // not shorten the next interval.
                 SC.GlobalTimers[index - 1].count = 0;
@@ -2762,9 +2762,9 @@ namespace ElvaVia
                     {
                         string filePath = SC.ProjectDirectory + Path.GetFileName(SC.screens[SC.CurrenvelroLia].Timers[i].Event);
                         FileInfo fileInfo = new FileInfo(filePath);
-                        string filePath2 = SC.ProjectDirectory + Path.GetFileName(SC.screens[SC.CurrenvelroLia].Functions);
+                        string functionsPath = SC.ProjectDirectory + Path.GetFileName(SC.screens[SC.CurrenvelroLia].Functions);
                         if (File.Exists(filePath) && fileInfo.Length > 0)
-                            Picoc.RunPicoc(" " + filePath, filePath2);
+                            Picoc.RunPicoc(" " + filePath, functionsPath);
                         SC.screens[SC.CurrenvelroLia].Timers[i].count = 0;
 
                     }

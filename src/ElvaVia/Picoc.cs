@@ -80,7 +80,7 @@ namespace ElvaVia
         /// </summary>
         private static PicocRuntime instance = new PicocRuntime();
 
-        public static unsafe void RunPicoc(string file, string file2)
+        public static unsafe void RunPicoc(string file, string functionsFile)
         {
 
             // Only one leading space is removed.
@@ -91,14 +91,14 @@ namespace ElvaVia
             byte[] fileBytes = Encoding.UTF8.GetBytes(file + "\0");
 
             // Both arrays end with a zero byte, because the runtime reads them as C strings.
-            byte[] file2Bytes = Encoding.UTF8.GetBytes(file2 + "\0");
+            byte[] functionsFileBytes = Encoding.UTF8.GetBytes(functionsFile + "\0");
 
             // fixed pins both arrays so the pointers stay valid during the native call. The
             // pointers must not be kept after it returns.
-            fixed (byte* file1Ptr = fileBytes)
-            fixed (byte* file2Ptr = file2Bytes)
+            fixed (byte* filePtr = fileBytes)
+            fixed (byte* functionsFilePtr = functionsFileBytes)
             {
-                instance.CallPicocRun((sbyte*)file1Ptr, (sbyte*)file2Ptr);
+                instance.CallPicocRun((sbyte*)filePtr, (sbyte*)functionsFilePtr);
             }
         }
 

@@ -2893,12 +2893,12 @@ namespace ElvaVia
                                     // The row number is taken from the property text by
                                     // ExtractRowNumber. The index must be below RowValues.Count,
                                     // or null is returned.
-                                    int rowr = utils.ExtractRowNumber(splitData[1]);
+                                    int rowNumber = utils.ExtractRowNumber(splitData[1]);
 
 
-                                    if (rowvalues != null && rowvalues.Count > rowr)
+                                    if (rowvalues != null && rowvalues.Count > rowNumber)
                                     {
-                                        return rowvalues[rowr].ToString();
+                                        return rowvalues[rowNumber].ToString();
                                     }
                                     else
                                         return null;

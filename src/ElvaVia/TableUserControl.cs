@@ -263,9 +263,9 @@ namespace ElvaVia
 
             RowValues = new List<string>();
 
-            for (int i2 = 0; i2 < dataGridView.Columns.Count; i2++)
+            for (int i = 0; i < dataGridView.Columns.Count; i++)
             {
-                string value = dataGridView[i2, newRowIndex].Value?.ToString();
+                string value = dataGridView[i, newRowIndex].Value?.ToString();
                 RowValues.Add(value);
             }
         }

@@ -78,10 +78,7 @@ namespace ElvaVia.Tests
         {
             // In Mode 1 the timer scripts' VarGet answers go to the board too, so the timers
             // are stopped, and their last runs let finish, while the board reads.
-            sim.Parse("Timer1,ENABLE,0,TimerSet,,");
-            sim.Parse("GTimer1,ENABLE,0,TimerSet,,");
-            Thread.Sleep(1500);
-            try
+            sim.WhileStopped(() =>
             {
                 board.Open();
                 board.Write("ArduinoReq()");
@@ -95,12 +92,7 @@ namespace ElvaVia.Tests
                 using (var client = new System.Net.Sockets.TcpClient("127.0.0.1", 8891))
                     client.GetStream().Write(new byte[] { (byte)'h', (byte)'i' }, 0, 2);
                 Assert.Equal("hi", System.Text.Encoding.ASCII.GetString(ReadFromSimulator(2)));
-            }
-            finally
-            {
-                sim.Parse("Timer1,ENABLE,1,TimerSet,,");
-                sim.Parse("GTimer1,ENABLE,1,TimerSet,,");
-            }
+            }, "Timer1", "GTimer1");
         }
 
         [Fact]

@@ -98,6 +98,26 @@ namespace ElvaVia.Tests
 
         int OnStartPrints(string screen) => SimulatorReturn().Split(new[] { screen + " OnStart" }, StringSplitOptions.None).Length - 1;
 
+        /// <summary>
+        /// Runs work with the named timers stopped, after their last runs have had time to finish,
+        /// and starts them again afterwards.
+        /// </summary>
+        public void WhileStopped(Action work, params string[] timers)
+        {
+            foreach (string timer in timers)
+                Parse(timer + ",ENABLE,0,TimerSet,,");
+            Thread.Sleep(1500);
+            try
+            {
+                work();
+            }
+            finally
+            {
+                foreach (string timer in timers)
+                    Parse(timer + ",ENABLE,1,TimerSet,,");
+            }
+        }
+
         /// <summary>A screen change leaves list views as they are, so tests that edit List1 put its file rows back.</summary>
         public void RestoreList()
         {

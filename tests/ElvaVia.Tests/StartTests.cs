@@ -28,11 +28,9 @@ namespace ElvaVia.Tests
         [Fact]
         public void DrawScreenMakesAControlForEveryWidgetFromTheFile()
         {
-            // timer1.c sets the gauge from Counter, so Timer1 is stopped, and its last run let
-            // finish, before the screen is shown again with the file's values.
-            sim.Parse("Timer1,ENABLE,0,TimerSet,,");
-            System.Threading.Thread.Sleep(1500);
-            try
+            // timer1.c sets the gauge from Counter, so Timer1 is stopped before the screen is
+            // shown again with the file's values.
+            sim.WhileStopped(() =>
             {
                 sim.Show("Main");
                 var main = sim.Screen("Main");
@@ -66,11 +64,7 @@ namespace ElvaVia.Tests
                     Assert.Equal(4, sim.Screen("Second").Graph[0].Obj.chart1.Series.Count);
                     Assert.Same(main.workSpace, main.Toggles[0].Obj.Parent);
                 });
-            }
-            finally
-            {
-                sim.Parse("Timer1,ENABLE,1,TimerSet,,");
-            }
+            }, "Timer1");
         }
 
         [Fact]

@@ -38,20 +38,14 @@ namespace ElvaVia.Tests
             P("Title,Text,,VarSet,,");
             Assert.Equal("0,Text", P("Title,null,,VarGet,,"));
             // VarSet on an integer stores the first character's code; VarSeti parses the number.
-            // timer1.c counts Counter up, so Timer1 is stopped, and its last run let finish.
-            P("Timer1,ENABLE,0,TimerSet,,");
-            System.Threading.Thread.Sleep(1500);
-            try
+            // timer1.c counts Counter up, so Timer1 is stopped meanwhile.
+            sim.WhileStopped(() =>
             {
                 P("Counter,5,,VarSet,,");
                 Assert.Equal("1,53", P("Counter,,,LocalIntVarGet,,"));
                 P("Counter,12,,VarSeti,,");
                 Assert.Equal("1,12", P("Counter,,,LocalIntVarGet,,"));
-            }
-            finally
-            {
-                P("Timer1,ENABLE,1,TimerSet,,");
-            }
+            }, "Timer1");
             // A setter of another type leaves the variable as it was.
             P("Ratio,9,,VarSeti,,");
             P("Ratio,0.25,,VarSetf,,");
